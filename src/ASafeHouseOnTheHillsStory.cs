@@ -3107,7 +3107,7 @@ namespace ASafeHouseOnTheHillsStory
             Function.Call(Hash.SET_PED_PROP_INDEX, new InputArgument[]
             {
                 ped,
-                2,
+                1,
                 D13,
                 T13,
                 1
@@ -3115,7 +3115,7 @@ namespace ASafeHouseOnTheHillsStory
             Function.Call(Hash.SET_PED_PROP_INDEX, new InputArgument[]
             {
                 ped,
-                3,
+                2,
                 D14,
                 T14,
                 1
@@ -3572,7 +3572,7 @@ namespace ASafeHouseOnTheHillsStory
                 {
                     talkped.Task.ClearAnimation("mp_facial", "mic_chatter");
                 }
-                soundPlayer.SoundLocation = "scripts\\ASafeHouseOnTheHillsStory\\" + a + ".wav";
+                soundPlayer.SoundLocation = System.IO.Path.Combine("scripts", "ASafeHouseOnTheHillsStory", a + ".wav");
                 soundPlayer.Play();
                 isspeaking = false;
                 tlk = true;
@@ -3601,7 +3601,7 @@ namespace ASafeHouseOnTheHillsStory
                 }
                 if (pvlewnt)
                 {
-                    soundPlayer.SoundLocation = "scripts\\ASafeHouseOnTheHillsStory\\" + a + ".wav";
+                    soundPlayer.SoundLocation = System.IO.Path.Combine("scripts", "ASafeHouseOnTheHillsStory", a + ".wav");
                     soundPlayer.Play();
                     isspeaking = false;
                     tlk = true;
@@ -3624,7 +3624,7 @@ namespace ASafeHouseOnTheHillsStory
 
 
 
-                soundPlayer.SoundLocation = "scripts\\ASafeHouseOnTheHillsStory\\" + a + ".wav";
+                soundPlayer.SoundLocation = System.IO.Path.Combine("scripts", "ASafeHouseOnTheHillsStory", a + ".wav");
                 soundPlayer.Play();
             }
             else

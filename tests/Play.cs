@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Media;
+using System.Reflection;
 using GTA;
 using GTA.Math;
 using Xunit;
@@ -17,6 +20,10 @@ namespace ASafeHouseOnTheHillsStory.Tests
     static class Play
     {
         public static readonly Vector3 Marker = new Vector3(-1686.78f, 498.16f, 128.43f);
+        public static readonly Vector3 Mansion = new Vector3(-1665.75f, 477.38f, 129.22f);
+        /// <summary>The voice lines the script played, with the game time of their frame.</summary>
+        public static readonly List<KeyValuePair<string, int>> Lines = new List<KeyValuePair<string, int>>();
+        static ASafeHouseOnTheHillsStory script;
 
         public static string Root()
         {
@@ -33,14 +40,36 @@ namespace ASafeHouseOnTheHillsStory.Tests
             Environment.CurrentDirectory = Root();
             Host.Start(new Vector3(-1691.17f, 494.38f, 128.65f));
             World.CreateProp("m25_2_prop_m52_door_staircase", new Vector3(-1674.086f, 501.7979f, 114.0939f), new Vector3(), false, false);
-            return new ASafeHouseOnTheHillsStory();
+            Lines.Clear();
+            script = new ASafeHouseOnTheHillsStory();
+            return script;
+        }
+
+        static string SoundLocation()
+        {
+            SoundPlayer player = (SoundPlayer)typeof(ASafeHouseOnTheHillsStory).GetField("soundPlayer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(script);
+            return player == null ? null : player.SoundLocation;
+        }
+
+        /// <summary>
+        /// One frame, noting the voice line that the script's sound player was given in it.
+        /// </summary>
+        static void Frame()
+        {
+            string before = SoundLocation();
+            Host.Frame();
+            string after = SoundLocation();
+            if (!string.IsNullOrEmpty(after) && after != before)
+            {
+                Lines.Add(new KeyValuePair<string, int>(Path.GetFileNameWithoutExtension(after), Game.GameTime));
+            }
         }
 
         public static void Tick(int frames = 1)
         {
             for (int i = 0; i < frames; i++)
             {
-                Host.Frame();
+                Frame();
             }
         }
 
@@ -48,15 +77,20 @@ namespace ASafeHouseOnTheHillsStory.Tests
         {
             for (int i = 0; i < frames && !done(); i++)
             {
-                Host.Frame();
+                Frame();
             }
             Assert.True(done(), "not reached in " + frames + " frames");
+        }
+
+        public static void TickUntil(string subtitle, int frames)
+        {
+            TickUntil(() => Host.Subtitle == subtitle, frames);
         }
 
         public static void Goto(Vector3 position)
         {
             Game.Player.Character.Position = position;
-            Host.Frame();
+            Frame();
         }
 
         public static void Goto(float x, float y, float z)
@@ -67,13 +101,60 @@ namespace ASafeHouseOnTheHillsStory.Tests
         public static void Press()
         {
             Host.Press();
-            Host.Frame();
+            Frame();
         }
 
         public static void Shoot(Vector3 target)
         {
             Host.Shoot(target);
-            Host.Frame();
+            Frame();
+        }
+
+        public static Ped[] Mercenaries()
+        {
+            return World.GetNearbyPeds(Mansion, 1000f, "g_m_m_knoway_01").Where(p => p.IsAlive && !p.IsInvincible).ToArray();
+        }
+
+        /// <summary>
+        /// Shoots at each living mercenary that bullets can kill until he is dead.
+        /// </summary>
+        public static void KillAll()
+        {
+            foreach (Ped mercenary in Mercenaries())
+            {
+                while (mercenary.IsAlive)
+                {
+                    Shoot(mercenary.Position);
+                }
+            }
+        }
+
+        /// <summary>
+        /// From the script's first frame to the start of the mission at the marker.
+        /// </summary>
+        public static void StartMission()
+        {
+            Tick(5);
+            Goto(Marker);
+            Press();
+        }
+
+        /// <summary>
+        /// From the script's first frame through the climb, the entrance, the basement and the mercenary on the
+        /// phone, to the lowest floor, where the rescue cutscene starts.
+        /// </summary>
+        public static void ToRescue()
+        {
+            StartMission();
+            TickUntil("Enter the ~y~mansion.", 800);
+            Goto(Mansion);
+            Tick();
+            Goto(-1670.24f, 487.86f, 125.17f);
+            Goto(-1655.44f, 486.6f, 118.36f);
+            KillAll();
+            Tick();
+            Assert.Equal("Go to the ~y~lowest floor.", Host.Subtitle);
+            Goto(-1655.01f, 467.49f, 116.15f);
         }
 
         public static string[] Look(string kind)

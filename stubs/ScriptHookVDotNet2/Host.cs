@@ -103,13 +103,13 @@ namespace GTA
 
         /// <summary>
         /// The player fires in the next frame: the bullet lands at the target, and the nearest
-        /// other living ped within 1 m of it dies.
+        /// other living ped within 1 m of it that is not invincible dies.
         /// </summary>
         public static void Shoot(Vector3 target)
         {
             Shot = target;
             Ped hit = Entities.OfType<Ped>()
-                .Where(p => p.Exists && p.IsAlive && p != Player.Character && p.Position.DistanceTo(target) <= 1f)
+                .Where(p => p.Exists && p.IsAlive && !p.IsInvincible && p != Player.Character && p.Position.DistanceTo(target) <= 1f)
                 .OrderBy(p => p.Position.DistanceTo(target)).FirstOrDefault();
             if (hit != null)
             {
