@@ -4219,8 +4219,7 @@ namespace ASafeHouseOnTheHillsStory
                     }
                 }
                 // Every style and every wallpaper set is switched off before the chosen ones are
-                // turned on, so only one style and one wallpaper stay active. The wallpaper loop
-                // covers entries 0 to 5.
+                // turned on, so only one style and one wallpaper stay active.
                 for (int i = 0; i < 3; i++)
                 {
                     Function.Call(Hash.DISABLE_INTERIOR_PROP, new InputArgument[]
@@ -4234,7 +4233,7 @@ namespace ASafeHouseOnTheHillsStory
                     MansionDecor[i].Item3
                     });
                 }
-                for (int j = 0; j < 6; j++)
+                for (int j = 0; j < MansionPattern.Count; j++)
                 {
                     Function.Call(Hash.DISABLE_INTERIOR_PROP, new InputArgument[]
                     {
@@ -4263,13 +4262,13 @@ namespace ASafeHouseOnTheHillsStory
                 {
                     MainFloor,
                     MansionDecor[The_Richman_Villa_DecorStyle].Item2,
-                    The_Tongva_Estate_Style
+                    The_Richman_Villa_Style
                 });
                 Function.Call(Hash.SET_INTERIOR_PROP_COLOR, new InputArgument[]
                 {
                     MainFloor,
                     MansionPattern[The_Richman_Villa_WallpaperStyle].Item2,
-                    The_Tongva_Estate_Style
+                    The_Richman_Villa_Style
                 });
                 if (The_Richman_Villa_WallpaperStyle == 1)
                 {
@@ -4485,7 +4484,7 @@ namespace ASafeHouseOnTheHillsStory
                     Function.Call(Hash.DISABLE_INTERIOR_PROP, new InputArgument[]
                     {
                         LowerFloor,
-                        "SET_VAULT_DOOR_OPEN"
+                        "SET_VAULT_DOOR_CLOSED"
                     });
                     Function.Call(Hash.ENABLE_INTERIOR_PROP, new InputArgument[]
                     {
