@@ -101,7 +101,7 @@ namespace GTA
 
         public VehicleLockStatus LockStatus { get; set; }
         public bool EngineRunning { get; set; }
-        public float EngineHealth { get; set; } = 1000f;
+        public float EngineHealth { get; set; }
 
         /// <summary>
         /// Wrecks the vehicle and kills whoever sits in it.
@@ -109,7 +109,6 @@ namespace GTA
         public void Explode()
         {
             Health = 0;
-            EngineHealth = -4000f;
             foreach (Entity entity in Host.Entities)
             {
                 Ped ped = entity as Ped;
@@ -195,7 +194,7 @@ namespace GTA
     {
         internal bool Exists;
         readonly Entity entity;
-        Vector3 position;
+        readonly Vector3 position;
 
         internal Blip(Vector3 position, Entity entity, bool exists)
         {
@@ -214,7 +213,6 @@ namespace GTA
         public Vector3 Position
         {
             get { return entity == null ? position : entity.Position; }
-            set { position = value; }
         }
 
         public BlipSprite Sprite { get; set; }

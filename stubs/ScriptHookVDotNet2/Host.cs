@@ -13,7 +13,7 @@ namespace GTA
 {
     public static class Host
     {
-        public const int FrameTime = 33;
+        internal const int FrameTime = 33;
         const int CutsceneTime = 5000;
         const int RespawnTime = 5000;
 
@@ -128,7 +128,7 @@ namespace GTA
             text.AppendLine("player " + me.Model + " at " + Format(me.Position) + (me.IsDead ? ", dead" : ", alive") + ", wanted " + Player.WantedLevel);
             foreach (Blip blip in Blips.Where(b => b.Exists))
             {
-                text.AppendLine("blip " + blip.Name + " (" + blip.Color + ") at " + Format(blip.Position));
+                text.AppendLine(("blip " + blip.Name).Trim() + " (" + blip.Color + ") at " + Format(blip.Position));
             }
             foreach (Ped ped in Entities.OfType<Ped>().Where(p => p.Exists && p.IsAlive && p != me))
             {
