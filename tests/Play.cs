@@ -140,8 +140,8 @@ namespace ASafeHouseOnTheHillsStory.Tests
         }
 
         /// <summary>
-        /// From the script's first frame through the climb, the entrance, the basement and the mercenary on the
-        /// phone, to the lowest floor, where the rescue cutscene starts.
+        /// From the script's first frame through the climb, the entrance, the basement and the
+        /// mercenary on the phone, to the lowest floor, where the rescue cutscene starts.
         /// </summary>
         public static void ToRescue()
         {
