@@ -35,14 +35,13 @@ namespace ASafeHouseOnTheHillsStory.Tests
             return root;
         }
 
-        public static ASafeHouseOnTheHillsStory Start()
+        public static void Start()
         {
             Environment.CurrentDirectory = Root();
             Host.Start(new Vector3(-1691.17f, 494.38f, 128.65f));
             World.CreateProp("m25_2_prop_m52_door_staircase", new Vector3(-1674.086f, 501.7979f, 114.0939f), new Vector3(), false, false);
             Lines.Clear();
             script = new ASafeHouseOnTheHillsStory();
-            return script;
         }
 
         static string SoundLocation()
