@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Media;
 using System.Reflection;
+using System.Threading;
 using GTA;
 using GTA.Math;
 using Xunit;
@@ -44,23 +45,28 @@ namespace ASafeHouseOnTheHillsStory.Tests
             script = new ASafeHouseOnTheHillsStory();
         }
 
-        static string SoundLocation()
+        static SoundPlayer Sound()
         {
-            SoundPlayer player = (SoundPlayer)typeof(ASafeHouseOnTheHillsStory).GetField("soundPlayer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(script);
-            return player == null ? null : player.SoundLocation;
+            return (SoundPlayer)typeof(ASafeHouseOnTheHillsStory).GetField("soundPlayer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(script);
         }
 
         /// <summary>
         /// One frame, noting the voice line that the script's sound player was given in it.
+        /// Frames take no real time here, while in the game lines stand seconds apart: Mono's
+        /// sound player loads and plays each line on a pool thread, and two loads at once on one
+        /// player throw there and end the run. So the frame waits for the line's load, and a
+        /// little more for its playing.
         /// </summary>
         static void Frame()
         {
-            string before = SoundLocation();
+            string before = Sound() == null ? null : Sound().SoundLocation;
             Host.Frame();
-            string after = SoundLocation();
-            if (!string.IsNullOrEmpty(after) && after != before)
+            SoundPlayer sound = Sound();
+            if (sound != null && !string.IsNullOrEmpty(sound.SoundLocation) && sound.SoundLocation != before)
             {
-                Lines.Add(new KeyValuePair<string, int>(Path.GetFileNameWithoutExtension(after), Game.GameTime));
+                Lines.Add(new KeyValuePair<string, int>(Path.GetFileNameWithoutExtension(sound.SoundLocation), Game.GameTime));
+                SpinWait.SpinUntil(() => sound.IsLoadCompleted, 5000);
+                Thread.Sleep(100);
             }
         }
 
