@@ -3301,6 +3301,7 @@ namespace ASafeHouseOnTheHillsStory
             });
             wnt = -1;
             initb = false;
+            Game.Player.Character.IsInvincible = false;
 
 
 

@@ -85,6 +85,7 @@ namespace ASafeHouseOnTheHillsStory.Tests
             Play.TickUntil(() => Play.Look("blip").Length == 1, 300);
 
             Assert.Equal("player player_zero at -1686.78, 498.16, 127.43, alive, wanted 0", Play.Look("player").Single());
+            Assert.False(Game.Player.Character.IsInvincible);
             Assert.Equal(new[] { "blip Michael (Blue) at -1686.78, 498.16, 128.43" }, Play.Look("blip"));
             Assert.Empty(Play.Look("ped"));
             Assert.Empty(Play.Look("vehicle"));
