@@ -2126,18 +2126,18 @@ namespace ASafeHouseOnTheHillsStory
 
                         Function.Call(Hash.REGISTER_ENTITY_FOR_CUTSCENE, new InputArgument[]
                         {
-                           tped,
+                           tped1,
                             "MP_Male_Character",
                             0,
-                            tped.Model,
+                            tped1.Model,
                             64
                         });
                         Function.Call(Hash.REGISTER_ENTITY_FOR_CUTSCENE, new InputArgument[]
                         {
-                            tped,
+                            tped1,
                             "MP_Female_Character",
                             0,
-                            tped.Model,
+                            tped1.Model,
                             64
                         });
                         Function.Call(Hash.REGISTER_ENTITY_FOR_CUTSCENE, new InputArgument[]
@@ -2375,7 +2375,7 @@ namespace ASafeHouseOnTheHillsStory
                                 tveh.Position.X,
                                 tveh.Position.Y,
                                 tveh.Position.Z,
-                                20,
+                                20f,
                                 1f,
                                 1f
                                 }) || (Function.Call<bool>(Hash.IS_PLAYER_FREE_AIMING_AT_ENTITY, new InputArgument[]
@@ -2567,18 +2567,18 @@ namespace ASafeHouseOnTheHillsStory
 
                         Function.Call(Hash.REGISTER_ENTITY_FOR_CUTSCENE, new InputArgument[]
                         {
-                            tped,
+                            tped1,
                             "MP_Male_Character",
                             0,
-                            tped.Model,
+                            tped1.Model,
                             64
                         });
                         Function.Call(Hash.REGISTER_ENTITY_FOR_CUTSCENE, new InputArgument[]
                         {
-                            tped,
+                            tped1,
                             "MP_Female_Character",
                             0,
-                            tped.Model,
+                            tped1.Model,
                             64
                         });
                         Function.Call(Hash.REGISTER_ENTITY_FOR_CUTSCENE, new InputArgument[]
@@ -3731,28 +3731,28 @@ namespace ASafeHouseOnTheHillsStory
                 outfitdrawable.Add(Function.Call<int>(Hash.GET_PED_DRAWABLE_VARIATION, new InputArgument[]
                 {
                     player,
-                    allahsidc
+                    allahsidc - startsegment
                 }));
                 outfittexture.Add(Function.Call<int>(Hash.GET_PED_TEXTURE_VARIATION, new InputArgument[]
                 {
                     player,
-                    allahsidc
+                    allahsidc - startsegment
                 }));
                 allahsidc++;
             }
-            limit = startsegment + 3;
+            limit = startsegment + 15;
             while (allahsidc < limit)
             {
 
                 outfitdrawable.Add(Function.Call<int>(Hash.GET_PED_PROP_INDEX, new InputArgument[]
                 {
                     player,
-                    allahsidc
+                    allahsidc - startsegment - 12
                 }));
                 outfittexture.Add(Function.Call<int>(Hash.GET_PED_PROP_TEXTURE_INDEX, new InputArgument[]
                 {
                     player,
-                    allahsidc
+                    allahsidc - startsegment - 12
                 }));
                 allahsidc++;
             }
@@ -3867,20 +3867,20 @@ namespace ASafeHouseOnTheHillsStory
                 Function.Call(Hash.SET_PED_COMPONENT_VARIATION, new InputArgument[]
                 {
                     player,
-                    allahsidc,
+                    allahsidc - startsegment,
                     outfitdrawable[allahsidc],
                     outfittexture[allahsidc],
                     1
                 });
                 allahsidc++;
             }
-            limit = startsegment + 3;
+            limit = startsegment + 15;
             while (allahsidc < limit)
             {
                 Function.Call(Hash.SET_PED_PROP_INDEX, new InputArgument[]
                 {
                     player,
-                    allahsidc,
+                    allahsidc - startsegment - 12,
                     outfitdrawable[allahsidc],
                     outfittexture[allahsidc],
                     1
