@@ -59,9 +59,10 @@ namespace ASafeHouseOnTheHillsStory.Tests
         /// </summary>
         static void Frame()
         {
-            string before = Sound() == null ? null : Sound().SoundLocation;
-            Host.Frame();
             SoundPlayer sound = Sound();
+            string before = sound == null ? null : sound.SoundLocation;
+            Host.Frame();
+            sound = Sound();
             if (sound != null && !string.IsNullOrEmpty(sound.SoundLocation) && sound.SoundLocation != before)
             {
                 Lines.Add(new KeyValuePair<string, int>(Path.GetFileNameWithoutExtension(sound.SoundLocation), Game.GameTime));
