@@ -179,18 +179,18 @@ namespace ASafeHouseOnTheHillsStory
         bool delsimpphone;
         float rotterm;
         int millinttake;
-        int gateshotcount = 0;
+        int counter = 0;
         string colorcash;
         int totalchecker;
         Ped sped;
-        Prop lapt;
+        Prop followprop;
         string panimi2;
         int playergrabcashREALtrollyt1;
         int lindexphasenum;
         string cashorgoldanimtable22;
         int totaltimechecker;
         string proanimi2;
-        int gateshotcount3 = 0;
+        int substep = 0;
         int playergrabcashtrollyt2;
         int cashanimt1int;
         Prop handcashprop;
@@ -223,7 +223,7 @@ namespace ASafeHouseOnTheHillsStory
         int removestufftimer;
         WeaponHash gun;
         Prop cashprop2;
-        int playerentercasht1;
+        int followtimer;
         int totaltake;
         int lootcollected;
         Blip termb;
@@ -325,7 +325,7 @@ namespace ASafeHouseOnTheHillsStory
         bool firstanimationforcayodone = false;
         bool tellopening;
         float bagrangefloat2 = 0.4f;
-        int gateshotcount2 = 0;
+        int counter2 = 0;
         bool cashnuts = false;
         bool key1agg = false;
         int bhacktime;
@@ -645,8 +645,7 @@ namespace ASafeHouseOnTheHillsStory
 		/// <summary>
 		/// Loads the big-message scaleform once and caches it in _sc. It waits at most 1000 ms for
 		/// the movie to load, yielding each frame, so a slow load gives up instead of hanging the
-		/// script. Despite its name, endtime is the start time that the elapsed time is measured
-		/// from.
+		/// script.
 		/// </summary>
 		public void Load()
         {
@@ -654,11 +653,11 @@ namespace ASafeHouseOnTheHillsStory
             {
                 _sc = new Scaleform("MP_BIG_MESSAGE_FREEMODE");
                 Int32 timeout = 1000;
-                DateTime endtime = DateTime.Now;
+                DateTime starttime = DateTime.Now;
                 while (!Function.Call<bool>(Hash.HAS_SCALEFORM_MOVIE_LOADED, new InputArgument[]
                 {
                     _sc.Handle
-                }) && DateTime.Now.Subtract(endtime).TotalMilliseconds < timeout) Script.Yield();
+                }) && DateTime.Now.Subtract(starttime).TotalMilliseconds < timeout) Script.Yield();
             }
         }
 
@@ -899,7 +898,7 @@ namespace ASafeHouseOnTheHillsStory
                     }
                     break;
                 // Test state for stepping through cutscene playback flags. Each press plays
-                // xm25_mansion_inta with the current gateshotcount2 as the flag, and the subtitle
+                // xm25_mansion_inta with the current counter2 as the flag, and the subtitle
                 // shows whether that flag is set.
                 case 2000:
 
@@ -913,8 +912,8 @@ namespace ASafeHouseOnTheHillsStory
 
                     UI.ShowSubtitle(Function.Call<bool>(Hash.IS_CUTSCENE_PLAYBACK_FLAG_SET, new InputArgument[]
                        {
-                            gateshotcount2
-                       }).ToString() + " " + gateshotcount2.ToString());
+                            counter2
+                       }).ToString() + " " + counter2.ToString());
                     // When the test cutscene ends, it moves on to the next flag value and returns
                     // to the idle state.
                     if (!Function.Call<bool>(Hash.IS_CUTSCENE_ACTIVE, new InputArgument[]
@@ -923,7 +922,7 @@ namespace ASafeHouseOnTheHillsStory
                     }))
                     {
                         mai = 1;
-                        gateshotcount2++;
+                        counter2++;
 
                         returntrollint = Game.GameTime;
                         Function.Call(Hash.STOP_CUTSCENE_IMMEDIATELY, new InputArgument[]
@@ -947,7 +946,7 @@ namespace ASafeHouseOnTheHillsStory
                     DisplayexitDCHstarthelp("Press ~INPUT_CONTEXT~ to start the test.");
                     if (Game.IsControlJustPressed(2, GTA.Control.Context))
                     {
-                        if (!propexist(tped1))
+                        if (!entityexist(tped1))
                         {
                             spawnpedtolist("mp_m_freemode_01", Game.Player.Character.Position, 0f, false, false, WeaponHash.Unarmed, false);
 
@@ -964,7 +963,7 @@ namespace ASafeHouseOnTheHillsStory
                         Function.Call(Hash.REQUEST_CUTSCENE_WITH_PLAYBACK_LIST, new InputArgument[]
                         {
                             "xm25_mansion_inta",
-                            gateshotcount2,
+                            counter2,
                             8
                         });
                         // Gives the requested cutscene time to load before entities are registered
@@ -1037,7 +1036,7 @@ namespace ASafeHouseOnTheHillsStory
                                 // mai is set early, but everything below still runs in this same
                                 // tick.
                                 mai = 11;
-                                gateshotcount3 = 0;
+                                substep = 0;
 
 
                                 tveh2 = tveh;
@@ -1231,7 +1230,7 @@ namespace ASafeHouseOnTheHillsStory
                     {
                         // The current in-game weekday is saved, so the next mission can be held
                         // back for a full in-game day.
-                        gateshotcount = Function.Call<int>(Hash.GET_CLOCK_DAY_OF_WEEK, new InputArgument[]
+                        counter = Function.Call<int>(Hash.GET_CLOCK_DAY_OF_WEEK, new InputArgument[]
                         {
 
 
@@ -1244,12 +1243,12 @@ namespace ASafeHouseOnTheHillsStory
 
                         tped.Delete();
                         UI.ShowHelpMessage("Wait 24 hours (48 irl minutes) for the next mission to become available.", 9000);
-                        ini.Write("Day Of The Week", gateshotcount.ToString() + "", "Settings");
+                        ini.Write("Day Of The Week", counter.ToString() + "", "Settings");
                         timer2 = Game.GameTime;
                     }
                     else
                     {
-                        if (propexist(tped))
+                        if (entityexist(tped))
                         {
                             tped.IsVisible = false;
                         }
@@ -1267,7 +1266,7 @@ namespace ASafeHouseOnTheHillsStory
                     {
                         mai = 12;
                         timer = Game.GameTime;
-                        gateshotcount3 = 2;
+                        substep = 2;
                     }
 
 
@@ -1277,12 +1276,12 @@ namespace ASafeHouseOnTheHillsStory
                 // Only sub-step 2 does anything. State 11 always enters with 2. Sub-steps 0 and 1
                 // are timer steps that are not reached from there.
                 case 12:
-                    switch (gateshotcount3)
+                    switch (substep)
                     {
                         case 0:
                             if (Game.GameTime > timer + 5000)
                             {
-                                gateshotcount3 = 1;
+                                substep = 1;
                                 timer = Game.GameTime;
                             }
                             break;
@@ -1294,7 +1293,7 @@ namespace ASafeHouseOnTheHillsStory
                             // One yellow blip is put on each entrance. Reaching any of them in
                             // state 13 starts the fight music.
                             spawnblip(new Vector3(-1665.75f, 477.38f, 129.22f), "Enterance", 1, BlipColor.Yellow, true, false, true, objblips);
-                            gateshotcount3 = 0;
+                            substep = 0;
                             // spawnblip leaves the new blip in objblip, so the scale is set on the
                             // blip that was just created.
                             objblip.Scale = 0.7f;
@@ -1436,11 +1435,11 @@ namespace ASafeHouseOnTheHillsStory
                     {
                         // The scripted helicopter and its pilot from the opening are no longer
                         // needed once the first mercenary is dead.
-                        if (propexist(tped3))
+                        if (entityexist(tped3))
                         {
                             tped3.Delete();
                         }
-                        if (propexist(tveh3))
+                        if (entityexist(tveh3))
                         {
                             tveh3.Delete();
                         }
@@ -1532,11 +1531,11 @@ namespace ASafeHouseOnTheHillsStory
                         // The timer is set 1 second ahead, so the first outfit refresh in state 19
                         // comes 1.1 seconds after the cutscene starts.
                         timer = Game.GameTime + 1000;
-                        gateshotcount3 = 0;
+                        substep = 0;
                         timer2 = Game.GameTime;
-                        // gateshotcount counts the fast outfit refreshes in state 19. It stops
+                        // counter counts the fast outfit refreshes in state 19. It stops
                         // after 15 ticks.
-                        gateshotcount = 0;
+                        counter = 0;
 
                         
 
@@ -1582,8 +1581,8 @@ namespace ASafeHouseOnTheHillsStory
                         }
                     }
                     // After the cutscene, the owner (tped1) is armed and placed on the lowest
-                    // floor. From here the owner follows the invisible lapt prop, which sits 1 m
-                    // behind the player.
+                    // floor. From here the owner follows the invisible followprop, which sits 1 m behind
+                    // the player.
                     if (!Function.Call<bool>(Hash.IS_CUTSCENE_ACTIVE, new InputArgument[]
                     {
 
@@ -1597,16 +1596,16 @@ namespace ASafeHouseOnTheHillsStory
                         });
                         spawnproptolistrdr("bkr_cash_scatter_02", new Vector3(-1664.041f, 443.1459f, 120.2097f),
                             new Vector3(0f, 0f, 139.4651f), true, false, proplist);
-                        lapt = temproprdr;
-                        lapt.IsVisible = false;
-                        lapt.AttachTo(Game.Player.Character, 0, new Vector3(0f, -1f, 0f), new Vector3(0f, 0f, 0f));
-                        lapt.IsVisible = false;
+                        followprop = temproprdr;
+                        followprop.IsVisible = false;
+                        followprop.AttachTo(Game.Player.Character, 0, new Vector3(0f, -1f, 0f), new Vector3(0f, 0f, 0f));
+                        followprop.IsVisible = false;
                         // The weapon is given by raw hash. unchecked lets the negative int be cast
                         // to the enum.
                         tped1.Weapons.Give(unchecked((WeaponHash)(-86904375)), 999, true, true);
 
                         tped1.Weapons.Select(unchecked((WeaponHash)(-86904375)));
-                        playerentercasht1 = Game.GameTime;
+                        followtimer = Game.GameTime;
                         // Back to enemy spawning. Spawns from here are hostile and are added to
                         // enemlist.
                         nextally(false);
@@ -1624,16 +1623,16 @@ namespace ASafeHouseOnTheHillsStory
                         tped1.Position = new Vector3(-1651.43f, 477.83f, 112.94f);
                         tped1.Heading = 91.48f;
                         tped1.IsVisible = true;
-                        tped1.Task.GoTo(lapt);
+                        tped1.Task.GoTo(followprop);
                         // Starts the pause before the first voice line in state 20.
                         ini.wait(1000);
-                        gateshotcount3 = 0;
+                        substep = 0;
                     }
                     else
                     {
-                        if (gateshotcount < 15)
+                        if (counter < 15)
                         {
-                            gateshotcount++;
+                            counter++;
                             setOutfit(Game.Player.Character);
                             timer = Game.GameTime;
 
@@ -1653,9 +1652,9 @@ namespace ASafeHouseOnTheHillsStory
                                 }
                             }
                         }
-                        if (gateshotcount3 == 0 && mai == 19)
+                        if (substep == 0 && mai == 19)
                         {
-                            gateshotcount3 = 1;
+                            substep = 1;
                             tped1.IsVisible = true;
                         }
                     }
@@ -1663,7 +1662,7 @@ namespace ASafeHouseOnTheHillsStory
                 case 20:
                     // Voice lines in sequence. Each one waits until the previous ini.wait is done
                     // before playing and starting the next wait.
-                    switch (gateshotcount3)
+                    switch (substep)
                     {
                         case 0:
                             if (ini.done)
@@ -1671,7 +1670,7 @@ namespace ASafeHouseOnTheHillsStory
                                 playline(5500, "mgoodthing");
 
                                 ini.wait(6000);
-                                gateshotcount3 = 1;
+                                substep = 1;
                             }
                             break;
                         case 1:
@@ -1679,17 +1678,17 @@ namespace ASafeHouseOnTheHillsStory
                             {
                                 playline(9200, "mletme");
                                 ini.wait(10000);
-                                gateshotcount3 = 2;
+                                substep = 2;
                             }
                             break;
                     }
                     // Re-issues the follow order every 200 ms while the owner is more than 1.4 m
                     // from the follow prop. A single GoTo does not track a moving target.
-                    if (Game.GameTime > playerentercasht1 + 200 && tped1.Position.DistanceTo(lapt.Position) > 1.4f)
+                    if (Game.GameTime > followtimer + 200 && tped1.Position.DistanceTo(followprop.Position) > 1.4f)
                     {
-                        playerentercasht1 = Game.GameTime;
+                        followtimer = Game.GameTime;
 
-                        tped1.Task.GoTo(lapt);
+                        tped1.Task.GoTo(followprop);
 
                     }
 
@@ -1750,7 +1749,7 @@ namespace ASafeHouseOnTheHillsStory
                     // list holds none, tbool4 keeps its earlier value.
                     foreach (Ped ped2 in enemlist)
                     {
-                        if (propexist(ped2))
+                        if (entityexist(ped2))
                         {
                             if (ped2.IsDead)
                             {
@@ -1776,7 +1775,7 @@ namespace ASafeHouseOnTheHillsStory
                     UI.ShowSubtitle("Take out the ~r~KnoWay mercenaries.");
                     foreach (Ped ped3 in enemlist)
                     {
-                        if (propexist(ped3))
+                        if (entityexist(ped3))
                         {
                             if (ped3.IsDead && blipexist(ped3.CurrentBlip))
                             {
@@ -1815,7 +1814,7 @@ namespace ASafeHouseOnTheHillsStory
                 case 24:
                     foreach (Ped ped4 in enemlist)
                     {
-                        if (propexist(ped4))
+                        if (entityexist(ped4))
                         {
                             if (ped4.IsDead)
                             {
@@ -1832,20 +1831,20 @@ namespace ASafeHouseOnTheHillsStory
                     {
                         mai = 25;
                         tbool4 = false;
-                        gateshotcount3 = 0;
+                        substep = 0;
                         tped1.Task.ClearAll();
-                        gateshotcount2 = 0;
-                        playerentercasht1 = Game.GameTime;
+                        counter2 = 0;
+                        followtimer = Game.GameTime;
                         // The value 2 is overwritten again below. Both the stair steps and the
                         // follow logic in state 25 start from 0.
-                        gateshotcount3 = 2;
+                        substep = 2;
                         Function.Call(Hash.TRIGGER_MUSIC_EVENT, new InputArgument[]
                         {
                             "HEI4_FIN_DRIVING_MD"
                         });
                         spawnblip(new Vector3(-1669.29f, 488.34f, 125.17f), "Stairs", 743, BlipColor.Yellow, false, false, true, objblips);
                         playline(8000, "mexitpoint");
-                        gateshotcount3 = 0;
+                        substep = 0;
 
                         // Gives the exit-point line time to finish before state 25's next line.
                         ini.wait(6700);
@@ -1856,7 +1855,7 @@ namespace ASafeHouseOnTheHillsStory
                     UI.ShowSubtitle("Take out the ~r~KnoWay mercenaries.");
                     foreach (Ped ped5 in enemlist)
                     {
-                        if (propexist(ped5))
+                        if (entityexist(ped5))
                         {
                             if (ped5.IsDead && blipexist(ped5.CurrentBlip))
                             {
@@ -1867,29 +1866,29 @@ namespace ASafeHouseOnTheHillsStory
                     break;
                 case 25:
                     // Two more lines in order, spaced by ini.wait.
-                    switch (gateshotcount2)
+                    switch (counter2)
                     {
                         case 0:
                             if (ini.done)
                             {
                                 ini.wait(8000);
-                                gateshotcount2 = 1;
+                                counter2 = 1;
                                 playline(8000, "mtooffice");
                             }
                             break;
                         case 1:
                             if (ini.done)
                             {
-                                gateshotcount2 = 2;
+                                counter2 = 2;
                                 playline(10000, "melev");
                             }
                             break;
                     }
-                    if (Game.GameTime > playerentercasht1 + 200 && tped1.Position.DistanceTo(lapt.Position) > 1.4f)
+                    if (Game.GameTime > followtimer + 200 && tped1.Position.DistanceTo(followprop.Position) > 1.4f)
                     {
-                        playerentercasht1 = Game.GameTime;
+                        followtimer = Game.GameTime;
 
-                        tped1.Task.GoTo(lapt);
+                        tped1.Task.GoTo(followprop);
 
                     }
 
@@ -1898,13 +1897,13 @@ namespace ASafeHouseOnTheHillsStory
                     UI.ShowSubtitle("Go to the ~y~first floor.");
                     // Route of three stair blips, each replaced by the next when reached. The
                     // final check below looks at the third point only.
-                    switch (gateshotcount3)
+                    switch (substep)
                     {
                         case 0:
                             if (Game.Player.Character.Position.DistanceTo(new Vector3(-1645.47f, 481.89f, 118.36f)) < 1.9f)
                             {
                                 objblip.Remove();
-                                gateshotcount3 = 1;
+                                substep = 1;
                                 spawnblip(new Vector3(-1653.98f, 484.54f, 118.36f), "Stairs", 743, BlipColor.Yellow, false, false, true, objblips);
                             }
                             break;
@@ -1912,7 +1911,7 @@ namespace ASafeHouseOnTheHillsStory
                             if (Game.Player.Character.Position.DistanceTo(new Vector3(-1653.98f, 484.54f, 118.36f)) < 1.9f)
                             {
                                 objblip.Remove();
-                                gateshotcount3 = 2;
+                                substep = 2;
                                 spawnblip(new Vector3(-1669.29f, 488.34f, 125.17f), "Stairs", 743, BlipColor.Yellow, false, false, true, objblips);
                             }
                             break;
@@ -1925,7 +1924,7 @@ namespace ASafeHouseOnTheHillsStory
                         {
                             objblip.Remove();
                             mai = 26;
-                            gateshotcount3 = 0;
+                            substep = 0;
 
                             spawnpedtolist("g_m_m_knoway_01", new Vector3(-1671.92f, 477.02f, 124.67f), 276f, false, true, rndw(), true);
                             spawnpedtolist("g_m_m_knoway_01", new Vector3(-1667.12f, 470.76f, 124.67f), 355.35f, false, true, rndw(), true);
@@ -1943,7 +1942,7 @@ namespace ASafeHouseOnTheHillsStory
                 case 26:
                     foreach (Ped ped6 in enemlist)
                     {
-                        if (propexist(ped6))
+                        if (entityexist(ped6))
                         {
                             if (ped6.IsDead)
                             {
@@ -1964,14 +1963,14 @@ namespace ASafeHouseOnTheHillsStory
                        
 
                         tbool4 = false;
-                        gateshotcount3 = 0;
+                        substep = 0;
                         tped1.Task.ClearAll();
                         Function.Call(Hash.TRIGGER_MUSIC_EVENT, new InputArgument[]
                         {
                             "HEI4_FIN_SAFE_ROOM_AGGRO_MD"
                         });
-                        tped1.Task.GoTo(lapt);
-                        playerentercasht1 = Game.GameTime;
+                        tped1.Task.GoTo(followprop);
+                        followtimer = Game.GameTime;
                     }
 
 
@@ -1979,7 +1978,7 @@ namespace ASafeHouseOnTheHillsStory
                     UI.ShowSubtitle("Take out the ~r~KnoWay mercenaries.");
                     foreach (Ped ped7 in enemlist)
                     {
-                        if (propexist(ped7))
+                        if (entityexist(ped7))
                         {
                             // Enemies that path above Z 127 are sent back to the floor of this
                             // wave, so they stay in the fight area.
@@ -1995,10 +1994,10 @@ namespace ASafeHouseOnTheHillsStory
                     }
                     break;
                 case 27:
-                    if (Game.GameTime > playerentercasht1 + 200)
+                    if (Game.GameTime > followtimer + 200)
                     {
-                        playerentercasht1 = Game.GameTime;
-                        tped1.Task.GoTo(lapt);
+                        followtimer = Game.GameTime;
+                        tped1.Task.GoTo(followprop);
 
                     }
                     UI.ShowSubtitle("Go to the ~y~first floor.");
@@ -2022,7 +2021,7 @@ namespace ASafeHouseOnTheHillsStory
                 case 28:
                     foreach (Ped ped8 in enemlist)
                     {
-                        if (propexist(ped8))
+                        if (entityexist(ped8))
                         {
                             if (ped8.IsDead)
                             {
@@ -2041,7 +2040,7 @@ namespace ASafeHouseOnTheHillsStory
                         spawnblip(new Vector3(-1633.54f, 481.12f, 129.15f), "Office", 1, BlipColor.Yellow, false, false, true, objblips);
 
                         tbool4 = false;
-                        gateshotcount3 = 0;
+                        substep = 0;
                         tped1.Task.ClearAll();
                         Function.Call(Hash.TRIGGER_MUSIC_EVENT, new InputArgument[]
                         {
@@ -2054,7 +2053,7 @@ namespace ASafeHouseOnTheHillsStory
                     UI.ShowSubtitle("Take out the ~r~KnoWay mercenaries.");
                     foreach (Ped ped9 in enemlist)
                     {
-                        if (propexist(ped9))
+                        if (entityexist(ped9))
                         {
                             if (ped9.IsDead && blipexist(ped9.CurrentBlip))
                             {
@@ -2072,20 +2071,20 @@ namespace ASafeHouseOnTheHillsStory
                         tped1.Task.ClearAll();
                         tped1.Task.RunTo(new Vector3(-1633.89f, 484.84f, 129.22f));
                         timer = Game.GameTime;
-                        gateshotcount3 = 0;
+                        substep = 0;
                     }
                     break;
                 // Walks the owner to the computer in three timed steps, 1.6 s apart, ending with a
                 // turn to face it.
                 case 30:
-                    switch (gateshotcount3)
+                    switch (substep)
                     {
                         case 0:
                             if (tped1.Position.DistanceTo(new Vector3(-1633.89f, 484.84f, 129.22f)) < 1.9f)
                             {
                                 tped1.Task.ClearAll();
                                 tped1.Task.GoTo(new Vector3(-1632.93f, 485.8f, 129.22f), true);
-                                gateshotcount3 = 1;
+                                substep = 1;
                                 timer2 = Game.GameTime;
                             }
                             break;
@@ -2093,7 +2092,7 @@ namespace ASafeHouseOnTheHillsStory
                             if (Game.GameTime > timer2 + 1600)
                             {
                                 tped1.Task.GoTo(new Vector3(-1630.92f, 484.56f, 129.22f), true);
-                                gateshotcount3 = 2;
+                                substep = 2;
                                 timer2 = Game.GameTime;
                             }
                             break;
@@ -2102,7 +2101,7 @@ namespace ASafeHouseOnTheHillsStory
                             {
                                 tped1.Task.ClearAll();
                                 tped1.Task.TurnTo(new Vector3(-1631.415f, 483.6057f, 129.0461f));
-                                gateshotcount3 = 3;
+                                substep = 3;
                             }
                             break;
                     }
@@ -2164,7 +2163,7 @@ namespace ASafeHouseOnTheHillsStory
 
                         // tbool3 makes the cutscene branch clear proplist only once.
                         tbool3 = true;
-                        gateshotcount = 0;
+                        counter = 0;
                     }
                     break;
                 case 31:
@@ -2237,7 +2236,7 @@ namespace ASafeHouseOnTheHillsStory
 
 
                         mai = 32;
-                        gateshotcount3 = 0;
+                        substep = 0;
 
 
 
@@ -2248,7 +2247,7 @@ namespace ASafeHouseOnTheHillsStory
                         tveh.FreezePosition = true;
                         tveh.AddBlip();
                         tveh.CurrentBlip.Sprite = (BlipSprite)602;
-                        gateshotcount2 = 0;
+                        counter2 = 0;
 
                         
                         tveh.FreezePosition = true;
@@ -2298,9 +2297,9 @@ namespace ASafeHouseOnTheHillsStory
                             tped1.Position = new Vector3(0f, 0f, 0f);
                         }
 
-                        if (gateshotcount < 15)
+                        if (counter < 15)
                         {
-                            gateshotcount++;
+                            counter++;
                             setOutfit(Game.Player.Character);
                             timer = Game.GameTime;
 
@@ -2335,7 +2334,7 @@ namespace ASafeHouseOnTheHillsStory
 
                             foreach (Prop prop in proplist)
                             {
-                                if (propexist(prop))
+                                if (entityexist(prop))
                                 {
                                     prop.Delete();
                                 }
@@ -2352,7 +2351,7 @@ namespace ASafeHouseOnTheHillsStory
 
                     foreach (Ped ped10 in enemlist)
                     {
-                        if (propexist(ped10))
+                        if (entityexist(ped10))
                         {
                             if (ped10.IsDead)
                             {
@@ -2370,7 +2369,7 @@ namespace ASafeHouseOnTheHillsStory
                         // Counts ticks in which bullets land within 20 m of the helicopter, or in
                         // which the player fires while aiming at it. At 8 counted ticks, or when
                         // the pilot dies, the helicopter is unfrozen and blown up.
-                        if (tveh.IsAlive && gateshotcount2 < 8 && (Function.Call<bool>(Hash.HAS_BULLET_IMPACTED_IN_AREA, new InputArgument[]
+                        if (tveh.IsAlive && counter2 < 8 && (Function.Call<bool>(Hash.HAS_BULLET_IMPACTED_IN_AREA, new InputArgument[]
                                 {
                                 tveh.Position.X,
                                 tveh.Position.Y,
@@ -2384,9 +2383,9 @@ namespace ASafeHouseOnTheHillsStory
                                 tveh
                                 }) && Game.Player.Character.IsShooting)))
                         {
-                            gateshotcount2++;
+                            counter2++;
                         }
-                        if (gateshotcount2 == 8 || tped2.IsDead)
+                        if (counter2 == 8 || tped2.IsDead)
                         {
                             tveh.FreezePosition = false;
                             tveh.Explode();
@@ -2471,7 +2470,7 @@ namespace ASafeHouseOnTheHillsStory
                     UI.ShowSubtitle("Take out the ~r~KnoWay mercenaries.");
                     foreach (Ped ped11 in enemlist)
                     {
-                        if (propexist(ped11))
+                        if (entityexist(ped11))
                         {
                             if (ped11.IsDead && blipexist(ped11.CurrentBlip))
                             {
@@ -2483,7 +2482,7 @@ namespace ASafeHouseOnTheHillsStory
                 case 33:
                     foreach (Ped ped12 in enemlist)
                     {
-                        if (propexist(ped12))
+                        if (entityexist(ped12))
                         {
                             if (ped12.IsDead)
                             {
@@ -2518,7 +2517,7 @@ namespace ASafeHouseOnTheHillsStory
 
                     foreach (Ped ped13 in enemlist)
                     {
-                        if (propexist(ped13))
+                        if (entityexist(ped13))
                         {
                             if (ped13.IsDead && blipexist(ped13.CurrentBlip))
                             {
@@ -2601,7 +2600,7 @@ namespace ASafeHouseOnTheHillsStory
                         timer = Game.GameTime + 1000;
 
                         tbool3 = true;
-                        gateshotcount = 0;
+                        counter = 0;
                     }
                     break;
                 case 35:
@@ -2656,9 +2655,9 @@ namespace ASafeHouseOnTheHillsStory
                     }
                     else
                     {
-                        if (gateshotcount < 15)
+                        if (counter < 15)
                         {
-                            gateshotcount++;
+                            counter++;
                             setOutfit(Game.Player.Character);
                             timer = Game.GameTime;
 
@@ -3385,7 +3384,7 @@ namespace ASafeHouseOnTheHillsStory
                     vehicle
                 }))
                 {
-                    if (propexist(capturedveh))
+                    if (entityexist(capturedveh))
                     {
                         if (vehicle != capturedveh)
                         {
@@ -3405,7 +3404,7 @@ namespace ASafeHouseOnTheHillsStory
                     vehicle2
                 }))
                 {
-                    if (propexist(capturedveh))
+                    if (entityexist(capturedveh))
                     {
                         if (vehicle2 != capturedveh)
                         {
@@ -3565,11 +3564,11 @@ namespace ASafeHouseOnTheHillsStory
         /// also clears the mouth animation on the previous speaker, so two peds do not lip-sync at
         /// once.
         /// </summary>
-        void playlinenpc(int durationstring, Ped b, string a = "a_t3")
+        void playlinenpc(int duration, Ped b, string a = "a_t3")
         {
             if (!disablesfx)
             {
-                if (propexist(talkped))
+                if (entityexist(talkped))
                 {
                     talkped.Task.ClearAnimation("mp_facial", "mic_chatter");
                 }
@@ -3577,7 +3576,7 @@ namespace ASafeHouseOnTheHillsStory
                 soundPlayer.Play();
                 isspeaking = false;
                 tlk = true;
-                talktime = durationstring;
+                talktime = duration;
                 talkped = b;
                 mouthtimer = Game.GameTime;
             }
@@ -3592,11 +3591,11 @@ namespace ASafeHouseOnTheHillsStory
         /// Same as playlinenpc, but the speaker is the player, and nothing plays while pvlewnt is
         /// false.
         /// </summary>
-        void playline(int durationstring, string a = "a_t3")
+        void playline(int duration, string a = "a_t3")
         {
             if (!disablesfx)
             {
-                if (propexist(talkped))
+                if (entityexist(talkped))
                 {
                     talkped.Task.ClearAnimation("mp_facial", "mic_chatter");
                 }
@@ -3606,7 +3605,7 @@ namespace ASafeHouseOnTheHillsStory
                     soundPlayer.Play();
                     isspeaking = false;
                     tlk = true;
-                    talktime = durationstring;
+                    talktime = duration;
                     talkped = Game.Player.Character;
                     mouthtimer = Game.GameTime;
                 }
@@ -3667,7 +3666,7 @@ namespace ASafeHouseOnTheHillsStory
             });
 
         }
-        bool propexist(Entity a)
+        bool entityexist(Entity a)
         {
             if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, new InputArgument[]
             {
@@ -3757,11 +3756,11 @@ namespace ASafeHouseOnTheHillsStory
                 allahsidc++;
             }
         }
-        void mpoutfit(Ped tped1)
+        void mpoutfit(Ped ped)
         {
             Function.Call(Hash.SET_PED_COMPONENT_VARIATION, new InputArgument[]
             {
-                    tped1,
+                    ped,
                     0,
                     44,
                     0,
@@ -3769,7 +3768,7 @@ namespace ASafeHouseOnTheHillsStory
             });
             Function.Call(Hash.SET_PED_COMPONENT_VARIATION, new InputArgument[]
             {
-                    tped1,
+                    ped,
                     1,
                     0,
                     2,
@@ -3777,7 +3776,7 @@ namespace ASafeHouseOnTheHillsStory
             });
             Function.Call(Hash.SET_PED_COMPONENT_VARIATION, new InputArgument[]
             {
-                    tped1,
+                    ped,
                     2,
                     2,
                     1,
@@ -3785,7 +3784,7 @@ namespace ASafeHouseOnTheHillsStory
             });
             Function.Call(Hash.SET_PED_COMPONENT_VARIATION, new InputArgument[]
             {
-                tped1,
+                ped,
                 3,
                 1,
                 0,
@@ -3793,7 +3792,7 @@ namespace ASafeHouseOnTheHillsStory
             });
             Function.Call(Hash.SET_PED_COMPONENT_VARIATION, new InputArgument[]
             {
-                tped1,
+                ped,
                 4,
                 1,
                 1,
@@ -3801,7 +3800,7 @@ namespace ASafeHouseOnTheHillsStory
             });
             Function.Call(Hash.SET_PED_COMPONENT_VARIATION, new InputArgument[]
             {
-                    tped1,
+                    ped,
                     5,
                     1,
                     2,
@@ -3809,7 +3808,7 @@ namespace ASafeHouseOnTheHillsStory
             });
             Function.Call(Hash.SET_PED_COMPONENT_VARIATION, new InputArgument[]
             {
-                    tped1,
+                    ped,
                     6,
                     7,
                     2,
@@ -3817,7 +3816,7 @@ namespace ASafeHouseOnTheHillsStory
             });
             Function.Call(Hash.SET_PED_COMPONENT_VARIATION, new InputArgument[]
             {
-                tped1,
+                ped,
                 7,
                 1,
                 2,
@@ -3825,7 +3824,7 @@ namespace ASafeHouseOnTheHillsStory
             });
             Function.Call(Hash.SET_PED_COMPONENT_VARIATION, new InputArgument[]
             {
-                    tped1,
+                    ped,
                     8,
                     1,
                     0,
@@ -3833,7 +3832,7 @@ namespace ASafeHouseOnTheHillsStory
             });
             Function.Call(Hash.SET_PED_COMPONENT_VARIATION, new InputArgument[]
             {
-                tped1,
+                ped,
                 9,
                 0,
                 2,
@@ -3841,7 +3840,7 @@ namespace ASafeHouseOnTheHillsStory
             });
             Function.Call(Hash.SET_PED_COMPONENT_VARIATION, new InputArgument[]
             {
-                tped1,
+                ped,
                 10,
                 0,
                 1,
@@ -3849,7 +3848,7 @@ namespace ASafeHouseOnTheHillsStory
             });
             Function.Call(Hash.SET_PED_COMPONENT_VARIATION, new InputArgument[]
             {
-                    tped1,
+                    ped,
                     11,
                     4,
                     0,
