@@ -9,7 +9,7 @@ using System.Media;
 namespace ASafeHouseOnTheHillsStory
 {
     /// <summary>
-    /// Mission script for the hillside mansion. onTick runs a state machine keyed on mai. 0 sets up
+    /// Mission script for the hillside mansion. onTick runs a state machine on the field state. 0 sets up
     /// the world, 1 waits at the start marker, 10 to 35 are the mission steps, and 1000 and 2000
     /// are cutscene test states. Spawned entities go into lists so clearall can remove them when
     /// the mission ends or the player dies.
@@ -80,7 +80,7 @@ namespace ASafeHouseOnTheHillsStory
         List<Blip> objblips = new List<Blip>();
         List<Blip> objblips2 = new List<Blip>();
 
-        int allahsidc;
+        int outfitindex;
         int adsafsdfs;
         List<Ped> pedlist = new List<Ped>();
         List<Ped> enemlist = new List<Ped>();
@@ -114,7 +114,7 @@ namespace ASafeHouseOnTheHillsStory
         bool inc;
         bool copsin = false;
 
-        int mai = 0;
+        int state = 0;
 
 
         string vaultcontstring3;
@@ -239,7 +239,7 @@ namespace ASafeHouseOnTheHillsStory
         string cmod;
         Vehicle tveh;
         Ped tped;
-        Prop temproprdr;
+        Prop tprop;
         int lastpropindex;
         bool isnz = false;
         float outhed1;
@@ -372,8 +372,8 @@ namespace ASafeHouseOnTheHillsStory
         Camera _maincam2;
         Camera _maincam;
         /// <summary>
-        /// Written to the settings file by missionstageset. It is not the live state: the live
-        /// state is mai.
+        /// Written to the settings file by missionstageset. It is not the live state: that is
+        /// the field state.
         /// </summary>
         int missionstage = 0;
         Blip misblip;
@@ -681,7 +681,7 @@ namespace ASafeHouseOnTheHillsStory
         
         /// <summary>
         /// Per-frame driver for the mission. The death and wanted checks run first, then the step
-        /// for the current value of mai, then a second death check that tidies up the bag and the
+        /// for the current value of state, then a second death check that tidies up the bag and the
         /// lists.
         /// </summary>
         void onTick(object sender, EventArgs e)
@@ -700,7 +700,7 @@ namespace ASafeHouseOnTheHillsStory
 
             // Applies only while a mission step is running. States 1000 and 2000 are also above
             // 10, so the test states get the same handling.
-            if (mai > 10)
+            if (state > 10)
             {
                 // Keeps the wanted level at zero within 300 m of the mansion, so police cannot
                 // join the shootout.
@@ -716,7 +716,7 @@ namespace ASafeHouseOnTheHillsStory
                 {
                     Script.Wait(3000);
                     clearall();
-                    mai = 1;
+                    state = 1;
                     Function.Call(Hash.TRIGGER_MUSIC_EVENT, new InputArgument[]
                     {
                         "HEI4_FIN_STOP_MUSIC"
@@ -731,7 +731,7 @@ namespace ASafeHouseOnTheHillsStory
             }
 
 
-            switch (mai)
+            switch (state)
             {
                 // One-time setup. It creates the ally and enemy relationship groups, moves to
                 // state 1, saves stage 3 and loads the mansion map sections. All of this must
@@ -748,9 +748,9 @@ namespace ASafeHouseOnTheHillsStory
                     World.SetRelationshipBetweenGroups(Relationship.Hate, Game.GenerateHash("agenttrevgood"), Game.GenerateHash("agenttrevbad"));
                     World.SetRelationshipBetweenGroups(Relationship.Hate, Game.GenerateHash("agenttrevbad"), Game.GenerateHash("agenttrevgood"));
 
-                    // mai is set before the waits below, so the setup runs once even though
+                    // state is set before the waits below, so the setup runs once even though
                     // Script.Wait yields.
-                    mai = 1;
+                    state = 1;
                     Script.Wait(500);
                     missionstageset(3);
 
@@ -921,7 +921,7 @@ namespace ASafeHouseOnTheHillsStory
 
                     }))
                     {
-                        mai = 1;
+                        state = 1;
                         counter2++;
 
                         returntrollint = Game.GameTime;
@@ -943,7 +943,7 @@ namespace ASafeHouseOnTheHillsStory
 
 
 
-                    DisplayexitDCHstarthelp("Press ~INPUT_CONTEXT~ to start the test.");
+                    DisplayHelp("Press ~INPUT_CONTEXT~ to start the test.");
                     if (Game.IsControlJustPressed(2, GTA.Control.Context))
                     {
                         if (!entityexist(tped1))
@@ -1002,7 +1002,7 @@ namespace ASafeHouseOnTheHillsStory
                         });
                         setOutfit(Game.Player.Character);
                         timer = Game.GameTime;
-                        mai = 2000;
+                        state = 2000;
 
                         
 
@@ -1018,7 +1018,7 @@ namespace ASafeHouseOnTheHillsStory
 
                         if (Game.Player.WantedLevel == 0)
                         {
-                            DisplayexitDCHstarthelp("Press ~INPUT_CONTEXT~ to start the mission.");
+                            DisplayHelp("Press ~INPUT_CONTEXT~ to start the mission.");
                             if (Game.IsControlJustPressed(2, GTA.Control.Context))
                             {
 
@@ -1027,15 +1027,15 @@ namespace ASafeHouseOnTheHillsStory
                                 // The helicopter is frozen, invincible and locked. It is attached
                                 // to an invisible prop that state 11 raises, so it takes off along
                                 // a scripted path instead of being flown by AI.
-                                spawnvehicle2("annihilator2", new Vector3(-1664.041f, 443.1459f, 120.2097f), new Vector3(0f, 0f, 111.9641f), VehicleLockStatus.LockedForPlayer);
+                                spawnvehicle("annihilator2", new Vector3(-1664.041f, 443.1459f, 120.2097f), new Vector3(0f, 0f, 111.9641f), VehicleLockStatus.LockedForPlayer);
                                 tveh.IsInvincible = true;
                                 spawnpedtolist("g_m_m_knoway_01", new Vector3(-1664.041f, 443.1459f, 130.2097f), 0f, false, false, WeaponHash.Unarmed, false);
                                 tped.SetIntoVehicle(tveh, VehicleSeat.Driver);
                                 tped.IsInvincible = true;
                                 tveh.FreezePosition = true;
-                                // mai is set early, but everything below still runs in this same
+                                // state is set early, but everything below still runs in this same
                                 // tick.
-                                mai = 11;
+                                state = 11;
                                 substep = 0;
 
 
@@ -1049,10 +1049,10 @@ namespace ASafeHouseOnTheHillsStory
                                 ff = true;
                                 // This prop is the lift point for the helicopter and is later
                                 // moved upward by state 11.
-                                spawnproptolistrdr("bkr_cash_scatter_02", new Vector3(-1664.041f, 443.1459f, 120.2097f),
+                                spawnproptolist("bkr_cash_scatter_02", new Vector3(-1664.041f, 443.1459f, 120.2097f),
                                     new Vector3(0f, 0f, 139.4651f), true, false, proplist);
-                                tveh.AttachTo((Entity)temproprdr, 0);
-                                temproprdr.IsVisible = false;
+                                tveh.AttachTo((Entity)tprop, 0);
+                                tprop.IsVisible = false;
                                 tveh.IsVisible = true;
                                 tveh3 = tveh;
 
@@ -1178,7 +1178,7 @@ namespace ASafeHouseOnTheHillsStory
                         }
                         else
                         {
-                            DisplayexitDCHstarthelp("Lose the cops.");
+                            DisplayHelp("Lose the cops.");
                         }
                     }
 
@@ -1239,7 +1239,7 @@ namespace ASafeHouseOnTheHillsStory
 
                         Game.Player.Character.Position = new Vector3(-1691.17f, 494.38f, 128.65f);
                         Game.Player.Character.Heading = 117.06f;
-                        mai = 1;
+                        state = 1;
 
                         tped.Delete();
                         UI.ShowHelpMessage("Wait 24 hours (48 irl minutes) for the next mission to become available.", 9000);
@@ -1258,13 +1258,13 @@ namespace ASafeHouseOnTheHillsStory
                 // That is 34 / 0.05 = 680 ticks of climb.
                 case 11:
                     if (blipexist(misblip)) { misblip.Remove(); }
-                    if (temproprdr.Position.Z < 154.2097f)
+                    if (tprop.Position.Z < 154.2097f)
                     {
-                        temproprdr.Position = new Vector3(temproprdr.Position.X, temproprdr.Position.Y, temproprdr.Position.Z + 0.05f);
+                        tprop.Position = new Vector3(tprop.Position.X, tprop.Position.Y, tprop.Position.Z + 0.05f);
                     }
                     else
                     {
-                        mai = 12;
+                        state = 12;
                         timer = Game.GameTime;
                         substep = 2;
                     }
@@ -1288,7 +1288,7 @@ namespace ASafeHouseOnTheHillsStory
                         case 1:
                             break;
                         case 2:
-                            mai = 13;
+                            state = 13;
 
                             // One yellow blip is put on each entrance. Reaching any of them in
                             // state 13 starts the fight music.
@@ -1337,8 +1337,8 @@ namespace ASafeHouseOnTheHillsStory
                                     "WantedMusicDisabled",
                                     true
                                 });
-                                mai = 14;
-                                // The one-second pause comes after mai has been set, so the same
+                                state = 14;
+                                // The one-second pause comes after state has been set, so the same
                                 // tick cannot trigger this again.
                                 Script.Wait(1000);
                             }
@@ -1357,7 +1357,7 @@ namespace ASafeHouseOnTheHillsStory
                     }
 
                     objblips.Clear();
-                    mai = 15;
+                    state = 15;
                     spawnblip(new Vector3(-1670.24f, 487.86f, 125.17f), "Basement", 1, BlipColor.Yellow, false, false, true, objblips);
                     break;
                 case 15:
@@ -1387,7 +1387,7 @@ namespace ASafeHouseOnTheHillsStory
                         // This removes the previous objective blip, which objblip still refers to.
                         // It must run before spawnblip replaces objblip.
                         objblip.Remove();
-                        mai = 16;
+                        state = 16;
                         spawnblip(new Vector3(-1655.44f, 486.6f, 118.36f), "Basement", 1, BlipColor.Yellow, false, false, true, objblips);
                         Function.Call(Hash.REQUEST_SCRIPT_AUDIO_BANK, new InputArgument[]
                         {
@@ -1413,7 +1413,7 @@ namespace ASafeHouseOnTheHillsStory
                     if (Game.Player.Character.Position.DistanceTo(new Vector3(-1655.44f, 486.6f, 118.36f)) < 1.9f)
                     {
                         objblip.Remove();
-                        mai = 17;
+                        state = 17;
                         tbool4 = true;
                     }
                     break;
@@ -1444,7 +1444,7 @@ namespace ASafeHouseOnTheHillsStory
                             tveh3.Delete();
                         }
                         tped.CurrentBlip.Remove();
-                        mai = 18;
+                        state = 18;
                         spawnblip(new Vector3(-1655.01f, 467.49f, 116.15f), "Basement", 1, BlipColor.Yellow, false, false, true, objblips);
 
                     }
@@ -1527,7 +1527,7 @@ namespace ASafeHouseOnTheHillsStory
                             3
                         });
                         setOutfit(Game.Player.Character);
-                        mai = 19;
+                        state = 19;
                         // The timer is set 1 second ahead, so the first outfit refresh in state 19
                         // comes 1.1 seconds after the cutscene starts.
                         timer = Game.GameTime + 1000;
@@ -1594,9 +1594,9 @@ namespace ASafeHouseOnTheHillsStory
                         {
                             "HEI4_FIN_SAFE_ROOM"
                         });
-                        spawnproptolistrdr("bkr_cash_scatter_02", new Vector3(-1664.041f, 443.1459f, 120.2097f),
+                        spawnproptolist("bkr_cash_scatter_02", new Vector3(-1664.041f, 443.1459f, 120.2097f),
                             new Vector3(0f, 0f, 139.4651f), true, false, proplist);
-                        followprop = temproprdr;
+                        followprop = tprop;
                         followprop.IsVisible = false;
                         followprop.AttachTo(Game.Player.Character, 0, new Vector3(0f, -1f, 0f), new Vector3(0f, 0f, 0f));
                         followprop.IsVisible = false;
@@ -1613,7 +1613,7 @@ namespace ASafeHouseOnTheHillsStory
                         // The list is cleared so the first wave's "all dead" check covers only the
                         // new wave.
                         enemlist.Clear();
-                        mai = 20;
+                        state = 20;
                         Game.Player.Character.Position = new Vector3(-1655.53f, 476.8f, 112.94f);
                         Game.Player.Character.Heading = 92.39f;
                         spawnblip(new Vector3(-1674.086f, 501.7979f, 114.0939f), "Stairs", 1, BlipColor.Yellow, false, false, true, objblips);
@@ -1652,7 +1652,7 @@ namespace ASafeHouseOnTheHillsStory
                                 }
                             }
                         }
-                        if (substep == 0 && mai == 19)
+                        if (substep == 0 && state == 19)
                         {
                             substep = 1;
                             tped1.IsVisible = true;
@@ -1720,15 +1720,15 @@ namespace ASafeHouseOnTheHillsStory
                                     doorProps[i].FreezePosition = true;
                                     doorProps[i].Position = new Vector3(-1676.085f, 501.7979f, 112.934f);
                                     doorProps[i].Rotation = new Vector3(89.0083f, 0f, -56.5828f);
-                                    mai = 21;
+                                    state = 21;
                                 }
                             }
                         }
                     }
                     break;
-                // mai moves to 22 before the 2-second wait, so this wave is spawned only once.
+                // state moves to 22 before the 2-second wait, so this wave is spawned only once.
                 case 21:
-                    mai = 22;
+                    state = 22;
                     Script.Wait(2000);
                     Function.Call(Hash.TRIGGER_MUSIC_EVENT, new InputArgument[]
                     {
@@ -1764,7 +1764,7 @@ namespace ASafeHouseOnTheHillsStory
                     }
                     if (tbool4)
                     {
-                        mai = 23;
+                        state = 23;
                         spawnblip(new Vector3(-1674.086f, 501.7979f, 118.36f), "Stairs", 743, BlipColor.Yellow, false, false, true, objblips);
                         tbool4 = false;
                         tped1.Task.ClearAll();
@@ -1793,7 +1793,7 @@ namespace ASafeHouseOnTheHillsStory
                         if (Game.Player.Character.Position.Z > 116f)
                         {
                             objblip.Remove();
-                            mai = 24;
+                            state = 24;
 
                             spawnpedtolist("g_m_m_knoway_01", new Vector3(-1671.1f, 476.74f, 117.1f), 27.4f, false, true, rndw(), true);
                             // Two mercenaries are spawned at the same spot with different
@@ -1829,7 +1829,7 @@ namespace ASafeHouseOnTheHillsStory
                     }
                     if (tbool4)
                     {
-                        mai = 25;
+                        state = 25;
                         tbool4 = false;
                         substep = 0;
                         tped1.Task.ClearAll();
@@ -1923,7 +1923,7 @@ namespace ASafeHouseOnTheHillsStory
                         if (blipexist(objblip))
                         {
                             objblip.Remove();
-                            mai = 26;
+                            state = 26;
                             substep = 0;
 
                             spawnpedtolist("g_m_m_knoway_01", new Vector3(-1671.92f, 477.02f, 124.67f), 276f, false, true, rndw(), true);
@@ -1932,7 +1932,7 @@ namespace ASafeHouseOnTheHillsStory
                             spawnpedtolist("g_m_m_knoway_01", new Vector3(-1642.21f, 480.12f, 124.67f), 64f, false, true, rndw(), true);
                             // Shutter prop for the office level. It goes into proplist, which the
                             // cutscene in state 31 clears.
-                            spawnproptolistrdr("ch_prop_ch_casino_shutter01x", new Vector3(-1628.871f, 479.5712f, 128.2215f), new Vector3(0f, 0f, -127.1497f), true,
+                            spawnproptolist("ch_prop_ch_casino_shutter01x", new Vector3(-1628.871f, 479.5712f, 128.2215f), new Vector3(0f, 0f, -127.1497f), true,
                                 true, proplist);
                             tped1.Task.ClearAll();
                             tped1.Task.FightAgainstHatedTargets(500f);
@@ -1958,7 +1958,7 @@ namespace ASafeHouseOnTheHillsStory
 
                     if (tbool4)
                     {
-                        mai = 27;
+                        state = 27;
                         spawnblip(new Vector3(-1648.43f, 490.62f, 129.15f), "Stairs", 743, BlipColor.Yellow, false, false, true, objblips);
                        
 
@@ -2007,7 +2007,7 @@ namespace ASafeHouseOnTheHillsStory
                         if (Game.Player.Character.Position.Z > 116f)
                         {
                             objblip.Remove();
-                            mai = 28;
+                            state = 28;
 
                             spawnpedtolist("g_m_m_knoway_01", new Vector3(-1639.08f, 487.44f, 128.32f), 60.32f, false, true, (rndw()), true);
                             spawnpedtolist("g_m_m_knoway_01", new Vector3(-1639.64f, 482.63f, 128.32f), 106f, false, true, (rndw()), true);
@@ -2036,7 +2036,7 @@ namespace ASafeHouseOnTheHillsStory
                     }
                     if (tbool4)
                     {
-                        mai = 29;
+                        state = 29;
                         spawnblip(new Vector3(-1633.54f, 481.12f, 129.15f), "Office", 1, BlipColor.Yellow, false, false, true, objblips);
 
                         tbool4 = false;
@@ -2067,7 +2067,7 @@ namespace ASafeHouseOnTheHillsStory
                     if (Game.Player.Character.Position.DistanceTo(new Vector3(-1633.54f, 481.12f, 129.15f)) < 1.9f)
                     {
                         objblip.Remove();
-                        mai = 30;
+                        state = 30;
                         tped1.Task.ClearAll();
                         tped1.Task.RunTo(new Vector3(-1633.89f, 484.84f, 129.22f));
                         timer = Game.GameTime;
@@ -2156,7 +2156,7 @@ namespace ASafeHouseOnTheHillsStory
                         // away or the wave is cleared.
                         Game.Player.Character.IsInvincible = true;
                         setOutfit(Game.Player.Character);
-                        mai = 31;
+                        state = 31;
                         // The timer is set half a second ahead, so the first outfit refresh in
                         // state 31 comes about 0.7 seconds after the cutscene starts.
                         timer = Game.GameTime + 500;
@@ -2176,7 +2176,7 @@ namespace ASafeHouseOnTheHillsStory
                         {
                             // During the cutscene, the owner is hidden and moved far away, so it
                             // does not appear next to the scene's own characters.
-                            if (tped1.IsVisible && mai == 31)
+                            if (tped1.IsVisible && state == 31)
                             {
                                 tped1.IsVisible = false;
                                 tped1.Position = new Vector3(100f, 1000f, 10f);
@@ -2235,7 +2235,7 @@ namespace ASafeHouseOnTheHillsStory
                         Game.Player.Character.Heading = 197.31f;
 
 
-                        mai = 32;
+                        state = 32;
                         substep = 0;
 
 
@@ -2243,7 +2243,7 @@ namespace ASafeHouseOnTheHillsStory
                         // The attack helicopter hangs frozen in place. Its pilot is the next
                         // spawn, blind and deaf. The helicopter only comes down through the hit
                         // count in state 32 or when the pilot dies.
-                        spawnvehicle2("annihilator2", new Vector3(-1645.756f, 438.0192f, 137.541f), new Vector3(0f, 0f, 21.6249f), VehicleLockStatus.LockedForPlayer);
+                        spawnvehicle("annihilator2", new Vector3(-1645.756f, 438.0192f, 137.541f), new Vector3(0f, 0f, 21.6249f), VehicleLockStatus.LockedForPlayer);
                         tveh.FreezePosition = true;
                         tveh.AddBlip();
                         tveh.CurrentBlip.Sprite = (BlipSprite)602;
@@ -2291,7 +2291,7 @@ namespace ASafeHouseOnTheHillsStory
                     }
                     else
                     {
-                        if (tped1.IsVisible && mai == 31)
+                        if (tped1.IsVisible && state == 31)
                         {
                             tped1.IsVisible = false;
                             tped1.Position = new Vector3(0f, 0f, 0f);
@@ -2412,7 +2412,7 @@ namespace ASafeHouseOnTheHillsStory
 
                             tveh.CurrentBlip.Remove();
                         }
-                        mai = 33;
+                        state = 33;
                         tbool4 = false;
                         Function.Call(Hash.SET_TIME_SCALE, new InputArgument[]
                         {
@@ -2437,7 +2437,7 @@ namespace ASafeHouseOnTheHillsStory
                         spawnpedtolist("g_m_m_knoway_01", new Vector3(-1653.38f, 491.29f, 127.1f), 171f, false, true, rndw(), true);
 
 
-                        spawnvehicle2("insurgent", new Vector3(-1679.726f, 483.7057f, 129.0598f), new Vector3(0f, 0f, -152.6405f), VehicleLockStatus.Unlocked);
+                        spawnvehicle("insurgent", new Vector3(-1679.726f, 483.7057f, 129.0598f), new Vector3(0f, 0f, -152.6405f), VehicleLockStatus.Unlocked);
                         spawnpedtolist("g_m_m_knoway_01", new Vector3(-1646.55f, 499.5f, 124.1f), 64f, false, true, rndw(), true);
                         tped.SetIntoVehicle(tveh, VehicleSeat.Driver);
                         spawnpedtolist("g_m_m_knoway_01", new Vector3(-1654.19f, 492.37f, 128.1f), 64f, false, true, rndw(), true);
@@ -2450,7 +2450,7 @@ namespace ASafeHouseOnTheHillsStory
 
 
 
-                        spawnvehicle2("annihilator2", new Vector3(-1683.093f, 524.4121f, 164.6576f), new Vector3(0f, 0f, -146.8716f), VehicleLockStatus.Unlocked);
+                        spawnvehicle("annihilator2", new Vector3(-1683.093f, 524.4121f, 164.6576f), new Vector3(0f, 0f, -146.8716f), VehicleLockStatus.Unlocked);
 
                         spawnpedtolist("g_m_m_knoway_01", new Vector3(-1646.55f, 499.5f, 124.1f), 64f, false, true, rndw(), true);
                         tped.SetIntoVehicle(tveh, VehicleSeat.Driver);
@@ -2505,7 +2505,7 @@ namespace ASafeHouseOnTheHillsStory
                         {
                             "HEI4_FIN_MED_INTENSITY"
                         });
-                        mai = 34;
+                        state = 34;
                         tbool4 = false;
 
           
@@ -2594,7 +2594,7 @@ namespace ASafeHouseOnTheHillsStory
                         });
                         Game.Player.Character.IsInvincible = true;
                         setOutfit(Game.Player.Character);
-                        mai = 35;
+                        state = 35;
                         // The timer is set a second ahead, as in state 18, to delay the first
                         // refresh.
                         timer = Game.GameTime + 1000;
@@ -2650,7 +2650,7 @@ namespace ASafeHouseOnTheHillsStory
                         clearall();
 
                         Game.Player.Character.Position = new Vector3(-1686.78f, 498.16f, 127.42999f);
-                        mai = 1;
+                        state = 1;
                         missionstageset(3);
                     }
                     else
@@ -2697,7 +2697,7 @@ namespace ASafeHouseOnTheHillsStory
             // Runs after the state switch, so it also covers death during the marker states 2 to
             // 10. It waits 5 seconds, takes off the bag component and deletes peds, props and
             // blips.
-            if (mai > 1 && Game.Player.Character.IsDead)
+            if (state > 1 && Game.Player.Character.IsDead)
             {
                 Script.Wait(5000);
                 eqbag(false);
@@ -2708,7 +2708,7 @@ namespace ASafeHouseOnTheHillsStory
         /// Shows a one-frame help box with the given text. It has to be called every tick to stay
         /// visible.
         /// </summary>
-        void DisplayexitDCHstarthelp(string text)
+        void DisplayHelp(string text)
         {
             Function.Call(Hash.BEGIN_TEXT_COMMAND_DISPLAY_HELP, new InputArgument[]
             {
@@ -2801,42 +2801,42 @@ namespace ASafeHouseOnTheHillsStory
 
         }
         /// <summary>
-        /// Blocks until the model loads and the prop exists, then leaves the prop in temproprdr and
+        /// Blocks until the model loads and the prop exists, then leaves the prop in tprop and
         /// adds it to the list. If the model is not valid or not in the game files, nothing is
-        /// created, and temproprdr keeps its previous value.
+        /// created, and tprop keeps its previous value.
         /// </summary>
-        void spawnproptolistrdr(string modelname, Vector3 pos, Vector3 rot, bool freeze, bool collision, List<Prop> list)
+        void spawnproptolist(string modelname, Vector3 pos, Vector3 rot, bool freeze, bool collision, List<Prop> list)
         {
             Model model = new Model(modelname);
             model.Request(10000);
             if (model.IsValid && model.IsInCdImage)
             {
-                temproprdr = null;
+                tprop = null;
                 while (!model.IsLoaded) Script.Wait(50);
-                temproprdr = World.CreateProp(model, pos, rot, false, false);
+                tprop = World.CreateProp(model, pos, rot, false, false);
                 while (!Function.Call<bool>(Hash.DOES_ENTITY_EXIST, new InputArgument[]
                 {
-                    temproprdr
+                    tprop
                 })) Script.Wait(50);
                 if (deco)
                 {
                     Script.Wait(100);
                 }
-                temproprdr.HasCollision = collision;
+                tprop.HasCollision = collision;
                 // nextnocollision overrides the collision argument for every spawn while it is
                 // set.
-                if (nextnocollision) { temproprdr.HasCollision = false; }
+                if (nextnocollision) { tprop.HasCollision = false; }
 
-                temproprdr.FreezePosition = freeze;
-                list.Add(temproprdr);
-                lastpropindex = list.IndexOf(temproprdr);
+                tprop.FreezePosition = freeze;
+                list.Add(tprop);
+                lastpropindex = list.IndexOf(tprop);
             }
         }
         /// <summary>
         /// Creates a vehicle, waits until it exists, then sets its rotation and lock state. It is
         /// stored in tveh and vehlist2, so clearall deletes it.
         /// </summary>
-        Vehicle spawnvehicle2(GTA.Model name, Vector3 pos, Vector3 rot, VehicleLockStatus lockcar)
+        Vehicle spawnvehicle(GTA.Model name, Vector3 pos, Vector3 rot, VehicleLockStatus lockcar)
         {
             Vehicle vehicle = World.CreateVehicle(name, pos, 0);
 
@@ -2861,13 +2861,13 @@ namespace ASafeHouseOnTheHillsStory
         {
 
             pos = new Vector3(pos.X, pos.Y, pos.Z);
-            spawnproptolistrdr(model, pos, rot, true, true, attatchlist);
-            temproprdr.AttachTo(parent, 0, pos, rot);
-            if (nextnocollision) { temproprdr.HasCollision = false; }
+            spawnproptolist(model, pos, rot, true, true, attatchlist);
+            tprop.AttachTo(parent, 0, pos, rot);
+            if (nextnocollision) { tprop.HasCollision = false; }
             else
             {
 
-                temproprdr.HasCollision = true;
+                tprop.HasCollision = true;
             }
         }
         /// <summary>
@@ -2974,7 +2974,7 @@ namespace ASafeHouseOnTheHillsStory
                     blip.Remove();
                 }
             }
-            mai = 1;
+            state = 1;
 
             tii = -1;
         }
@@ -3290,7 +3290,7 @@ namespace ASafeHouseOnTheHillsStory
         {
 
             tii = -1;
-            mai = 1;
+            state = 1;
             heistactive = false;
             hei = -1;
             Function.Call(Hash.SET_AUDIO_FLAG, new InputArgument[]
@@ -3498,16 +3498,16 @@ namespace ASafeHouseOnTheHillsStory
                 });
             }
         }  
-        void missionstart(int a)
+        void missionstart(int stage)
         {   
         }
         /// <summary>
         /// Saves the mission stage to the settings file. Stages 1 and 3 also place the start marker
         /// and keep it in misblip. Stages 2 and 3 wait 3 seconds first.
         /// </summary>
-        void missionstageset(int a)
+        void missionstageset(int stage)
         {
-            switch (a)
+            switch (stage)
             {
                 case 1:
                     PictureNotification("Prix Luxury Real Estate", "char_prix_luxury", "Reminder! Welcome the new owner of: The Richman Villa to the neighborhood.");
@@ -3555,16 +3555,16 @@ namespace ASafeHouseOnTheHillsStory
             alpha = 0;
             alpw = Game.GameTime;
         }
-        void testtext(string a)
+        void testtext(string text)
         {
-            UI.ShowSubtitle(a);
+            UI.ShowSubtitle(text);
         }
         /// <summary>
         /// Plays a voice file from the scripts folder and records the speaking ped and duration. It
         /// also clears the mouth animation on the previous speaker, so two peds do not lip-sync at
         /// once.
         /// </summary>
-        void playlinenpc(int duration, Ped b, string a = "a_t3")
+        void playlinenpc(int duration, Ped speaker, string name = "a_t3")
         {
             if (!disablesfx)
             {
@@ -3572,12 +3572,12 @@ namespace ASafeHouseOnTheHillsStory
                 {
                     talkped.Task.ClearAnimation("mp_facial", "mic_chatter");
                 }
-                soundPlayer.SoundLocation = System.IO.Path.Combine("scripts", "ASafeHouseOnTheHillsStory", a + ".wav");
+                soundPlayer.SoundLocation = System.IO.Path.Combine("scripts", "ASafeHouseOnTheHillsStory", name + ".wav");
                 soundPlayer.Play();
                 isspeaking = false;
                 tlk = true;
                 talktime = duration;
-                talkped = b;
+                talkped = speaker;
                 mouthtimer = Game.GameTime;
             }
 
@@ -3591,7 +3591,7 @@ namespace ASafeHouseOnTheHillsStory
         /// Same as playlinenpc, but the speaker is the player, and nothing plays while pvlewnt is
         /// false.
         /// </summary>
-        void playline(int duration, string a = "a_t3")
+        void playline(int duration, string name = "a_t3")
         {
             if (!disablesfx)
             {
@@ -3601,7 +3601,7 @@ namespace ASafeHouseOnTheHillsStory
                 }
                 if (pvlewnt)
                 {
-                    soundPlayer.SoundLocation = System.IO.Path.Combine("scripts", "ASafeHouseOnTheHillsStory", a + ".wav");
+                    soundPlayer.SoundLocation = System.IO.Path.Combine("scripts", "ASafeHouseOnTheHillsStory", name + ".wav");
                     soundPlayer.Play();
                     isspeaking = false;
                     tlk = true;
@@ -3617,14 +3617,14 @@ namespace ASafeHouseOnTheHillsStory
                 UI.Notify("Trevor Voice Disabled.");
             }
         }
-        void playsfx(string a)
+        void playsfx(string name)
         {
             if (!disablesfx)
             {
 
 
 
-                soundPlayer.SoundLocation = System.IO.Path.Combine("scripts", "ASafeHouseOnTheHillsStory", a + ".wav");
+                soundPlayer.SoundLocation = System.IO.Path.Combine("scripts", "ASafeHouseOnTheHillsStory", name + ".wav");
                 soundPlayer.Play();
             }
             else
@@ -3636,41 +3636,41 @@ namespace ASafeHouseOnTheHillsStory
         /// Stops the ped from fleeing and sets combat attribute 17 on it, so it keeps fighting
         /// instead of cowering.
         /// </summary>
-        void removecower(Ped a)
+        void removecower(Ped ped)
         {
             
             Function.Call(Hash.SET_PED_FLEE_ATTRIBUTES, new InputArgument[]
             {
-                a,
+                ped,
                 0,
                 0
             });
             Function.Call(Hash.SET_PED_COMBAT_ATTRIBUTES, new InputArgument[]
             {
-                a,
+                ped,
                 17,
                 1
             });
            
             Function.Call(Hash.SET_PED_FLEE_ATTRIBUTES, new InputArgument[]
             {
-                a,
+                ped,
                 0,
                 0
             });
             Function.Call(Hash.SET_PED_COMBAT_ATTRIBUTES, new InputArgument[]
             {
-                a,
+                ped,
                 17,
                 1
             });
 
         }
-        bool entityexist(Entity a)
+        bool entityexist(Entity entity)
         {
             if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, new InputArgument[]
             {
-                    a
+                    entity
             }))
             {
                 return true;
@@ -3680,11 +3680,11 @@ namespace ASafeHouseOnTheHillsStory
                 return false;
             }
         }
-        bool blipexist(Blip a)
+        bool blipexist(Blip blip)
         {
             if (Function.Call<bool>(Hash.DOES_BLIP_EXIST, new InputArgument[]
             {
-                    a
+                    blip
             }))
             {
                 return true;
@@ -3699,9 +3699,9 @@ namespace ASafeHouseOnTheHillsStory
         /// true: the next spawns are allies that are not added to enemlist. false: they are enemies
         /// added to enemlist, which the "all dead" checks use.
         /// </summary>
-        void nextally(bool a)
+        void nextally(bool ally)
         {
-            if (a)
+            if (ally)
             {
                 addrel = false;
                 atel = false;
@@ -3721,39 +3721,39 @@ namespace ASafeHouseOnTheHillsStory
         /// </summary>
         void saveoutfitnew(int startsegment = 0)
         {
-            allahsidc = startsegment;
+            outfitindex = startsegment;
             int limit = startsegment + 12;
             Ped player = Game.Player.Character;
-            while (allahsidc < limit)
+            while (outfitindex < limit)
             {
 
                 outfitdrawable.Add(Function.Call<int>(Hash.GET_PED_DRAWABLE_VARIATION, new InputArgument[]
                 {
                     player,
-                    allahsidc - startsegment
+                    outfitindex - startsegment
                 }));
                 outfittexture.Add(Function.Call<int>(Hash.GET_PED_TEXTURE_VARIATION, new InputArgument[]
                 {
                     player,
-                    allahsidc - startsegment
+                    outfitindex - startsegment
                 }));
-                allahsidc++;
+                outfitindex++;
             }
             limit = startsegment + 15;
-            while (allahsidc < limit)
+            while (outfitindex < limit)
             {
 
                 outfitdrawable.Add(Function.Call<int>(Hash.GET_PED_PROP_INDEX, new InputArgument[]
                 {
                     player,
-                    allahsidc - startsegment - 12
+                    outfitindex - startsegment - 12
                 }));
                 outfittexture.Add(Function.Call<int>(Hash.GET_PED_PROP_TEXTURE_INDEX, new InputArgument[]
                 {
                     player,
-                    allahsidc - startsegment - 12
+                    outfitindex - startsegment - 12
                 }));
-                allahsidc++;
+                outfitindex++;
             }
         }
         void mpoutfit(Ped ped)
@@ -3858,33 +3858,33 @@ namespace ASafeHouseOnTheHillsStory
         }
         void setoutfitnew(int startsegment = 0)
         {
-            allahsidc = startsegment;
+            outfitindex = startsegment;
             int limit = startsegment + 12;
             Ped player = Game.Player.Character;
-            while (allahsidc < limit)
+            while (outfitindex < limit)
             {
                 Function.Call(Hash.SET_PED_COMPONENT_VARIATION, new InputArgument[]
                 {
                     player,
-                    allahsidc - startsegment,
-                    outfitdrawable[allahsidc],
-                    outfittexture[allahsidc],
+                    outfitindex - startsegment,
+                    outfitdrawable[outfitindex],
+                    outfittexture[outfitindex],
                     1
                 });
-                allahsidc++;
+                outfitindex++;
             }
             limit = startsegment + 15;
-            while (allahsidc < limit)
+            while (outfitindex < limit)
             {
                 Function.Call(Hash.SET_PED_PROP_INDEX, new InputArgument[]
                 {
                     player,
-                    allahsidc - startsegment - 12,
-                    outfitdrawable[allahsidc],
-                    outfittexture[allahsidc],
+                    outfitindex - startsegment - 12,
+                    outfitdrawable[outfitindex],
+                    outfittexture[outfitindex],
                     1
                 });
-                allahsidc++;
+                outfitindex++;
             }
         }
 		/// <summary>
