@@ -652,7 +652,7 @@ namespace ASafeHouseOnTheHillsStory
             if (_sc == null)
             {
                 _sc = new Scaleform("MP_BIG_MESSAGE_FREEMODE");
-                Int32 timeout = 1000;
+                int timeout = 1000;
                 DateTime starttime = DateTime.Now;
                 while (!Function.Call<bool>(Hash.HAS_SCALEFORM_MOVIE_LOADED, new InputArgument[]
                 {
@@ -1051,7 +1051,7 @@ namespace ASafeHouseOnTheHillsStory
                                 // moved upward by state 11.
                                 spawnproptolist("bkr_cash_scatter_02", new Vector3(-1664.041f, 443.1459f, 120.2097f),
                                     new Vector3(0f, 0f, 139.4651f), true, false, proplist);
-                                tveh.AttachTo((Entity)tprop, 0);
+                                tveh.AttachTo(tprop, 0);
                                 tprop.IsVisible = false;
                                 tveh.IsVisible = true;
                                 tveh3 = tveh;
@@ -1201,7 +1201,7 @@ namespace ASafeHouseOnTheHillsStory
                                 if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, new InputArgument[]
                                 {
                                     malePeds[i]
-                                }) && malePeds[i].Model == new Model("mp_m_freemode_01") && malePeds[i].Model == new Model("mp_m_freemode_01") && malePeds[i] != tped1)
+                                }) && malePeds[i].Model == new Model("mp_m_freemode_01") && malePeds[i] != tped1)
                                 {
                                     mpoutfit(malePeds[i]);
                                 }
@@ -1243,7 +1243,7 @@ namespace ASafeHouseOnTheHillsStory
 
                         tped.Delete();
                         UI.ShowHelpMessage("Wait 24 hours (48 irl minutes) for the next mission to become available.", 9000);
-                        ini.Write("Day Of The Week", counter.ToString() + "", "Settings");
+                        ini.Write("Day Of The Week", counter.ToString(), "Settings");
                         timer2 = Game.GameTime;
                     }
                     else
@@ -2009,8 +2009,8 @@ namespace ASafeHouseOnTheHillsStory
                             objblip.Remove();
                             state = 28;
 
-                            spawnpedtolist("g_m_m_knoway_01", new Vector3(-1639.08f, 487.44f, 128.32f), 60.32f, false, true, (rndw()), true);
-                            spawnpedtolist("g_m_m_knoway_01", new Vector3(-1639.64f, 482.63f, 128.32f), 106f, false, true, (rndw()), true);
+                            spawnpedtolist("g_m_m_knoway_01", new Vector3(-1639.08f, 487.44f, 128.32f), 60.32f, false, true, rndw(), true);
+                            spawnpedtolist("g_m_m_knoway_01", new Vector3(-1639.64f, 482.63f, 128.32f), 106f, false, true, rndw(), true);
                             tped1.Task.ClearAll();
                             tped1.Task.FightAgainstHatedTargets(500f);
                         }
@@ -2618,7 +2618,7 @@ namespace ASafeHouseOnTheHillsStory
                                 if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, new InputArgument[]
                                 {
                                     malePeds[i]
-                                }) && malePeds[i].Model == new Model("mp_m_freemode_01") && malePeds[i].Model == new Model("mp_m_freemode_01") && malePeds[i] != tped1)
+                                }) && malePeds[i].Model == new Model("mp_m_freemode_01") && malePeds[i] != tped1)
                                 {
                                     mpoutfit(malePeds[i]);
                                 }
@@ -2734,7 +2734,7 @@ namespace ASafeHouseOnTheHillsStory
         {
             if (on)
             {
-                if (Game.Player.Character.Model == (Model)"player_zero" || Game.Player.Character.Model == (Model)"player_two" || Game.Player.Character.Model == (Model)"player_one")
+                if (Game.Player.Character.Model == "player_zero" || Game.Player.Character.Model == "player_two" || Game.Player.Character.Model == "player_one")
                 {
                     Function.Call(Hash.SET_PED_COMPONENT_VARIATION, new InputArgument[]
                     {
@@ -2758,7 +2758,7 @@ namespace ASafeHouseOnTheHillsStory
             }
             else
             {
-                if (Game.Player.Character.Model == (Model)"player_zero" || Game.Player.Character.Model == (Model)"player_two" || Game.Player.Character.Model == (Model)"player_one")
+                if (Game.Player.Character.Model == "player_zero" || Game.Player.Character.Model == "player_two" || Game.Player.Character.Model == "player_one")
                 {
                     Function.Call(Hash.SET_PED_COMPONENT_VARIATION, new InputArgument[]
                     {
@@ -2860,7 +2860,6 @@ namespace ASafeHouseOnTheHillsStory
         void spawnattatchedprop(string model, Vector3 pos, Vector3 rot, GTA.Prop parent)
         {
 
-            pos = new Vector3(pos.X, pos.Y, pos.Z);
             spawnproptolist(model, pos, rot, true, true, attatchlist);
             tprop.AttachTo(parent, 0, pos, rot);
             if (nextnocollision) { tprop.HasCollision = false; }
@@ -4716,7 +4715,7 @@ namespace ASafeHouseOnTheHillsStory
                     case 3:
                         return GTA.Native.WeaponHash.AssaultSMG;
                     case 4:
-                        return unchecked((GTA.Native.WeaponHash)961495388);
+                        return (GTA.Native.WeaponHash)961495388;
                     case 5:
                         return GTA.Native.WeaponHash.AdvancedRifle;
                     case 6:
@@ -4727,7 +4726,7 @@ namespace ASafeHouseOnTheHillsStory
                     case 8:
                         return GTA.Native.WeaponHash.PumpShotgun;
                     case 9:
-                        return unchecked((GTA.Native.WeaponHash)2024373456);
+                        return (GTA.Native.WeaponHash)2024373456;
                     case 10:
                         return GTA.Native.WeaponHash.APPistol;
                 }
