@@ -1348,11 +1348,11 @@ namespace ASafeHouseOnTheHillsStory
                 // Removes every entrance blip before the single basement objective blip is added.
                 // The same list holds both kinds.
                 case 14:
-                    foreach (Blip blip2 in objblips)
+                    foreach (Blip blip in objblips)
                     {
-                        if (blipexist(blip2))
+                        if (blipexist(blip))
                         {
-                            blip2.Remove();
+                            blip.Remove();
                         }
                     }
 
@@ -1747,11 +1747,11 @@ namespace ASafeHouseOnTheHillsStory
                     // tbool4 ends up true only if every enemy that still exists is dead. It stops
                     // at the first one alive. Enemies that no longer exist are skipped, so if the
                     // list holds none, tbool4 keeps its earlier value.
-                    foreach (Ped ped2 in enemlist)
+                    foreach (Ped ped in enemlist)
                     {
-                        if (entityexist(ped2))
+                        if (entityexist(ped))
                         {
-                            if (ped2.IsDead)
+                            if (ped.IsDead)
                             {
                                 tbool4 = true;
                             }
@@ -1773,13 +1773,13 @@ namespace ASafeHouseOnTheHillsStory
                         playline(3000, "mfntech");
                     }
                     UI.ShowSubtitle("Take out the ~r~KnoWay mercenaries.");
-                    foreach (Ped ped3 in enemlist)
+                    foreach (Ped ped in enemlist)
                     {
-                        if (entityexist(ped3))
+                        if (entityexist(ped))
                         {
-                            if (ped3.IsDead && blipexist(ped3.CurrentBlip))
+                            if (ped.IsDead && blipexist(ped.CurrentBlip))
                             {
-                                ped3.CurrentBlip.Remove();
+                                ped.CurrentBlip.Remove();
                             }
                         }
                     }
@@ -1812,11 +1812,11 @@ namespace ASafeHouseOnTheHillsStory
                     }
                     break;
                 case 24:
-                    foreach (Ped ped4 in enemlist)
+                    foreach (Ped ped in enemlist)
                     {
-                        if (entityexist(ped4))
+                        if (entityexist(ped))
                         {
-                            if (ped4.IsDead)
+                            if (ped.IsDead)
                             {
                                 tbool4 = true;
                             }
@@ -1853,13 +1853,13 @@ namespace ASafeHouseOnTheHillsStory
 
 
                     UI.ShowSubtitle("Take out the ~r~KnoWay mercenaries.");
-                    foreach (Ped ped5 in enemlist)
+                    foreach (Ped ped in enemlist)
                     {
-                        if (entityexist(ped5))
+                        if (entityexist(ped))
                         {
-                            if (ped5.IsDead && blipexist(ped5.CurrentBlip))
+                            if (ped.IsDead && blipexist(ped.CurrentBlip))
                             {
-                                ped5.CurrentBlip.Remove();
+                                ped.CurrentBlip.Remove();
                             }
                         }
                     }
@@ -1940,11 +1940,11 @@ namespace ASafeHouseOnTheHillsStory
                     }
                     break;
                 case 26:
-                    foreach (Ped ped6 in enemlist)
+                    foreach (Ped ped in enemlist)
                     {
-                        if (entityexist(ped6))
+                        if (entityexist(ped))
                         {
-                            if (ped6.IsDead)
+                            if (ped.IsDead)
                             {
                                 tbool4 = true;
                             }
@@ -1976,19 +1976,19 @@ namespace ASafeHouseOnTheHillsStory
 
 
                     UI.ShowSubtitle("Take out the ~r~KnoWay mercenaries.");
-                    foreach (Ped ped7 in enemlist)
+                    foreach (Ped ped in enemlist)
                     {
-                        if (entityexist(ped7))
+                        if (entityexist(ped))
                         {
                             // Enemies that path above Z 127 are sent back to the floor of this
                             // wave, so they stay in the fight area.
-                            if (ped7.Position.Z > 127f)
+                            if (ped.Position.Z > 127f)
                             {
-                                ped7.Position = new Vector3(-1653.57f, 483.46f, 125.57f);
+                                ped.Position = new Vector3(-1653.57f, 483.46f, 125.57f);
                             }
-                            if (ped7.IsDead && blipexist(ped7.CurrentBlip))
+                            if (ped.IsDead && blipexist(ped.CurrentBlip))
                             {
-                                ped7.CurrentBlip.Remove();
+                                ped.CurrentBlip.Remove();
                             }
                         }
                     }
@@ -2019,11 +2019,11 @@ namespace ASafeHouseOnTheHillsStory
 
                     break;
                 case 28:
-                    foreach (Ped ped8 in enemlist)
+                    foreach (Ped ped in enemlist)
                     {
-                        if (entityexist(ped8))
+                        if (entityexist(ped))
                         {
-                            if (ped8.IsDead)
+                            if (ped.IsDead)
                             {
                                 tbool4 = true;
                             }
@@ -2051,13 +2051,13 @@ namespace ASafeHouseOnTheHillsStory
                         playline(3000, "mcmon");
                     }
                     UI.ShowSubtitle("Take out the ~r~KnoWay mercenaries.");
-                    foreach (Ped ped9 in enemlist)
+                    foreach (Ped ped in enemlist)
                     {
-                        if (entityexist(ped9))
+                        if (entityexist(ped))
                         {
-                            if (ped9.IsDead && blipexist(ped9.CurrentBlip))
+                            if (ped.IsDead && blipexist(ped.CurrentBlip))
                             {
-                                ped9.CurrentBlip.Remove();
+                                ped.CurrentBlip.Remove();
                             }
                         }
                     }
@@ -2349,11 +2349,11 @@ namespace ASafeHouseOnTheHillsStory
                         Game.Player.Character.IsInvincible = false;
                     }
 
-                    foreach (Ped ped10 in enemlist)
+                    foreach (Ped ped in enemlist)
                     {
-                        if (entityexist(ped10))
+                        if (entityexist(ped))
                         {
-                            if (ped10.IsDead)
+                            if (ped.IsDead)
                             {
                                 tbool4 = true;
                             }
@@ -2468,23 +2468,23 @@ namespace ASafeHouseOnTheHillsStory
                         tped.SetIntoVehicle(tveh, VehicleSeat.RightRear);
                     }
                     UI.ShowSubtitle("Take out the ~r~KnoWay mercenaries.");
-                    foreach (Ped ped11 in enemlist)
+                    foreach (Ped ped in enemlist)
                     {
-                        if (entityexist(ped11))
+                        if (entityexist(ped))
                         {
-                            if (ped11.IsDead && blipexist(ped11.CurrentBlip))
+                            if (ped.IsDead && blipexist(ped.CurrentBlip))
                             {
-                                ped11.CurrentBlip.Remove();
+                                ped.CurrentBlip.Remove();
                             }
                         }
                     }
                     break;
                 case 33:
-                    foreach (Ped ped12 in enemlist)
+                    foreach (Ped ped in enemlist)
                     {
-                        if (entityexist(ped12))
+                        if (entityexist(ped))
                         {
-                            if (ped12.IsDead)
+                            if (ped.IsDead)
                             {
                                 tbool4 = true;
                             }
@@ -2515,13 +2515,13 @@ namespace ASafeHouseOnTheHillsStory
                         tped1.Task.GoTo(new Vector3(-1661.28f, 478.06f, 129.22f));
                     }
 
-                    foreach (Ped ped13 in enemlist)
+                    foreach (Ped ped in enemlist)
                     {
-                        if (entityexist(ped13))
+                        if (entityexist(ped))
                         {
-                            if (ped13.IsDead && blipexist(ped13.CurrentBlip))
+                            if (ped.IsDead && blipexist(ped.CurrentBlip))
                             {
-                                ped13.CurrentBlip.Remove();
+                                ped.CurrentBlip.Remove();
                             }
                         }
                     }
@@ -3315,24 +3315,24 @@ namespace ASafeHouseOnTheHillsStory
                     ped.Delete();
                 }
             }
-            foreach (Ped ped2 in hostagepeds)
+            foreach (Ped ped in hostagepeds)
             {
                 if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, new InputArgument[]
                 {
-                    ped2
+                    ped
                 }))
                 {
-                    ped2.Delete();
+                    ped.Delete();
                 }
             }
-            foreach (Ped ped3 in pedlist)
+            foreach (Ped ped in pedlist)
             {
                 if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, new InputArgument[]
                 {
-                    ped3
+                    ped
                 }))
                 {
-                    ped3.Delete();
+                    ped.Delete();
                 }
             }
             foreach (Blip blip in objblips)
@@ -3366,14 +3366,14 @@ namespace ASafeHouseOnTheHillsStory
                     prop.Delete();
                 }
             }
-            foreach (Prop prop2 in attatchlist)
+            foreach (Prop prop in attatchlist)
             {
                 if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, new InputArgument[]
                 {
-                    prop2
+                    prop
                 }))
                 {
-                    prop2.Delete();
+                    prop.Delete();
                 }
             }
             foreach (Vehicle vehicle in vehlist)
@@ -3396,37 +3396,37 @@ namespace ASafeHouseOnTheHillsStory
                     }
                 }
             }
-            foreach (Vehicle vehicle2 in vehlist2)
+            foreach (Vehicle vehicle in vehlist2)
             {
                 if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, new InputArgument[]
                 {
-                    vehicle2
+                    vehicle
                 }))
                 {
                     if (entityexist(capturedveh))
                     {
-                        if (vehicle2 != capturedveh)
+                        if (vehicle != capturedveh)
                         {
-                            vehicle2.Delete();
+                            vehicle.Delete();
                         }
                     }
                     else
                     {
-                        vehicle2.Delete();
+                        vehicle.Delete();
                     }
                 }
             }
             
             proplist.Clear();
             attatchlist.Clear();
-            foreach (Prop prop3 in proplist2)
+            foreach (Prop prop in proplist2)
             {
                 if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, new InputArgument[]
                 {
-                    prop3
+                    prop
                 }))
                 {
-                    prop3.Delete();
+                    prop.Delete();
                 }
             }
             proplist2.Clear();
