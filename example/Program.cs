@@ -4,6 +4,9 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Media;
+using System.Reflection;
+using System.Threading;
 using GTA;
 using GTA.Math;
 
@@ -13,7 +16,8 @@ static class Program
     {
         Host.Start(new Vector3(-1691.17f, 494.38f, 128.65f));
         World.CreateProp("m25_2_prop_m52_door_staircase", new Vector3(-1674.086f, 501.7979f, 114.0939f), new Vector3(), false, false);
-        new ASafeHouseOnTheHillsStory.ASafeHouseOnTheHillsStory();
+        ASafeHouseOnTheHillsStory.ASafeHouseOnTheHillsStory script = new ASafeHouseOnTheHillsStory.ASafeHouseOnTheHillsStory();
+        FieldInfo soundPlayer = script.GetType().GetField("soundPlayer", BindingFlags.NonPublic | BindingFlags.Instance);
         string line;
         while ((line = Console.ReadLine()) != null)
         {
@@ -50,7 +54,17 @@ static class Program
             }
             for (int i = 0; i < frames; i++)
             {
+                // Frames take no real time here, and Mono's sound player fails when it loads two
+                // voice lines at once, so a frame that starts a line waits for its load.
+                SoundPlayer sound = (SoundPlayer)soundPlayer.GetValue(script);
+                string playing = sound == null ? null : sound.SoundLocation;
                 Host.Frame();
+                sound = (SoundPlayer)soundPlayer.GetValue(script);
+                if (sound != null && !string.IsNullOrEmpty(sound.SoundLocation) && sound.SoundLocation != playing)
+                {
+                    SpinWait.SpinUntil(() => sound.IsLoadCompleted, 5000);
+                    Thread.Sleep(100);
+                }
             }
             string[] after = Screen();
             string[] names = { "subtitle", "help", "notify", "shard", "music" };
